@@ -1,0 +1,243 @@
+/// <summary>
+/// Difficulty level three: the same 27 layouts as level two with higher tuning values and a shorter
+/// cloud interval.
+/// </summary>
+public class PhoneLevel3 : Level
+{
+    public PhoneLevel3():base()
+    {
+        // Loaded first so the Difficulty read below reflects stored statistics.
+        GameStatisticsModel.Instance.Load();
+        GameStatisticsModel.Instance.LoadHiScore();
+
+        // Compared with level two, obstacles move faster (10 against 8) while anotherMobSpeed
+        // drops from 4 to 3.
+        this.mobSpeed = 10;
+        this.speedRedSpeed = 3;
+        this.anotherMobSpeed = 3;
+        this.needSpeed = 6;
+        this.smallSpeed = 3;
+        this.redSpeed = 1;
+        this.stuckSpeed = 3;
+        // Must equal the number of cases in PlayGameBoard, 0 to 26.
+        this.gameCount = 27;
+        this.Difficulty = GameStatisticsModel.Instance.Difficulty;
+        // Clouds spawn every 15 to 25 against 20 to 30 on level two.
+        this.minCloudSpawnTime = 15;
+        this.maxCloudSpawnTime = 25;
+    }
+
+
+    /// <summary>
+    /// Builds a new board for the index; out-of-range indexes get the default first board.
+    /// </summary>
+    public override GameBoardModel PlayGameBoard(int boardIndex)
+    {
+        switch (boardIndex)
+        {
+            case 0:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 1", 10, 10, this.boardSpeed);
+
+            case 1:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 2", 10, 10, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed);
+
+            case 2:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 3", 10, 10, this.boardSpeed)
+                    .WithRoad()
+                    .WithObstacle(this.mobSpeed);
+
+            case 3:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 4", 10, 10, this.boardSpeed, true)
+                    .WithObstacleAtNight(this.mobSpeed);
+
+            case 4:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 5", 8, 20, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithBrokenTrack(this.anotherMobSpeed)
+                    .WithSlowTrack(this.smallSpeed)
+                    .WithCheckPoint(1);
+
+            case 5:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 6", 4, 20, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithBrokenTrack(this.anotherMobSpeed)
+                    .WithSlowTrack(this.smallSpeed);
+
+            case 6:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 7", 8, 20, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithBonusTrack(this.redSpeed)
+                    .WithSlowTrack(this.smallSpeed);
+
+            case 7:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 8", 10, 10, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithRequiredTrack(this.speedRedSpeed)
+                    .WithSlowTrack(this.smallSpeed);
+
+            case 8:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 9", 4, 20, this.boardSpeed, true)
+                    .WithObstacleAtNight(this.mobSpeed)
+                    .WithRoadAtNight();
+
+            case 9:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 10", 8, 20, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithBrokenTrack(this.anotherMobSpeed)
+                    .WithFastTrack(this.needSpeed)
+                    .WithRequiredTrack(this.speedRedSpeed)
+                    .WithCheckPoint(1);
+
+            case 10:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 11", 8, 20, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithBrokenTrack(this.anotherMobSpeed)
+                    .WithFastTrack(this.needSpeed)
+                    .WithBonusTrack(this.redSpeed)
+                    .WithSlowTrack(this.smallSpeed);
+
+            case 11:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 12", 4, 20, this.boardSpeed)
+                    .WithCheckPoint(1)
+                    .WithBrokenTrack(this.anotherMobSpeed)
+                    .WithBonusTrack(this.redSpeed);
+
+            case 12:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 13", 4, 20, this.boardSpeed)
+                    .WithRoad()
+                    .WithBrokenTrack(this.anotherMobSpeed)
+                    .WithFastTrack(this.needSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithSlowTrack(1);
+
+            case 13:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 14", 10, 10, this.boardSpeed)
+                    .WithFastTrack(this.needSpeed)
+                    .WithSlowTrack(this.smallSpeed)
+                    .WithBrokenClouds(this.stuckSpeed)
+                    .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
+
+            case 14:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 15", 10, 10, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithCheckPoint(1)
+                    .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
+
+            case 15:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 16", 10, 10, this.boardSpeed)
+                    .WithRoad()
+                    .WithObstacle(this.mobSpeed)
+                    .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
+
+            case 16:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 17", 8, 20, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithBrokenTrack(this.anotherMobSpeed)
+                    .WithSlowTrack(this.smallSpeed)
+                    .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
+
+            case 17:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 18", 6, 20, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithBrokenTrack(this.anotherMobSpeed)
+                    .WithSlowTrack(this.smallSpeed)
+                    .WithBrokenClouds(this.stuckSpeed)
+                    .WithCheckPoint(1)
+                    .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
+
+            case 18:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 19", 8, 20, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithBonusTrack(this.redSpeed)
+                    .WithBrokenClouds(this.stuckSpeed)
+                    .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
+
+            case 19:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 20", 10, 10, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithRequiredTrack(this.speedRedSpeed)
+                    .WithBrokenClouds(this.stuckSpeed)
+                    .WithCheckPoint(1)
+                    .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
+
+            case 20:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 21", 8, 20, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithBrokenTrack(this.anotherMobSpeed)
+                    .WithFastTrack(this.needSpeed)
+                    .WithRequiredTrack(this.speedRedSpeed)
+                    .WithCheckPoint(1)
+                    .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
+
+            case 21:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 22", 8, 20, this.boardSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithBrokenTrack(this.anotherMobSpeed)
+                    .WithFastTrack(this.needSpeed)
+                    .WithBonusTrack(this.redSpeed)
+                    .WithSlowTrack(this.smallSpeed)
+                    .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
+
+            case 22:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 23", 4, 20, this.boardSpeed)
+                    .WithBrokenTrack(this.anotherMobSpeed)
+                    .WithBonusTrack(this.redSpeed);
+
+            case 23:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 24", 10, 10, this.boardSpeed)
+                    .WithRequiredTrack(this.speedRedSpeed + 1)
+                    .WithObstacle(this.mobSpeed);
+
+            case 24:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 25", 4, 20, this.boardSpeed)
+                    .WithRoad()
+                    .WithBrokenTrack(this.anotherMobSpeed)
+                    .WithFastTrack(this.needSpeed)
+                    .WithObstacle(this.mobSpeed)
+                    .WithSlowTrack(1)
+                    .WithCheckPoint(1);
+
+            case 25:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 26", 10, 10, this.boardSpeed, true)
+                    .WithObstacleAtNight(this.mobSpeed);
+
+            case 26:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 27", 4, 20, this.boardSpeed, true)
+                    .WithObstacleAtNight(this.mobSpeed)
+                    .WithRoadAtNight();
+
+            // Unknown indexes replay "Game 1".
+            default:
+                return new GameBoardModel()
+                    .WithBasicBoard("Game 1", 10, 10, this.boardSpeed);
+        }
+    }
+}
