@@ -11,7 +11,7 @@ public static class BasicBoardExtension
 	/// Every cell is filled here, so later placement rules can read GamePieces[x, y].PieceType
 	/// without meeting an empty cell.
 	/// </summary>
-	public static GameBoardModel WithBasicBoard(this GameBoardModel gameBoardModel, string name, int boardHeight, int boardWidth, float difficulty, bool isNight, bool requiresTracking)
+	public static GameBoardModel WithBasicBoard(this GameBoardModel gameBoardModel, string name, int boardHeight, int boardWidth, float difficulty, bool isNight = false, bool requiresTracking = true)
 	{
 		int startBoardModelWidth = 4, startBoardModelHeight = boardHeight;
 		// The generation threshold is twice the difficulty, so a difficulty of 0.5 gives 1.0.

@@ -74,14 +74,19 @@ public static class CheckPointExtension
 				return false;
 			}
 		}
-		// Mostly night road types, plus the day TopLeftRoad, so checkpoints fit night boards built
-		// with WithRoadAtNight.
+		// Night road types and the day road types: every board that has a checkpoint is a day
+		// board, and with TopLeftRoad alone its placement loop could find no cell and never end.
 		if (model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.TopRightNight ||
 		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.BottomRightNight ||
 		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.BottomLeftNight ||
 		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.TopLeftRoad ||
 		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.VertRoadNight ||
-		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.HorizRoadNight) {
+		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.HorizRoadNight ||
+		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.TopRightRoad ||
+		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.BottomLeftRoad ||
+		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.BottomRightRoad ||
+		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.VertRoad ||
+		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.HorizRoad) {
 			
 			return true;
 		} else {

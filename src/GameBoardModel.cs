@@ -63,6 +63,28 @@ public class GameBoardModel {
 		straightHorizontalSlowNight
 	};
 
+	/// <summary>
+	/// The cell types that the placement rules of the With... extensions test for.
+	/// </summary>
+	public enum PieceType
+	{
+		TopLeftRoad = BoardPieces.topLeft,
+		TopRightRoad = BoardPieces.topRight,
+		BottomLeftRoad = BoardPieces.bottomLeft,
+		BottomRightRoad = BoardPieces.bottomRight,
+		VertRoad = BoardPieces.straightVertical,
+		HorizRoad = BoardPieces.straightHorizontal,
+		Obstacle = BoardPieces.obstacle,
+		Pit = BoardPieces.obstacle2,
+		RequiredPiece = BoardPieces.straightHorizontalRequired,
+		TopRightNight = BoardPieces.topRightNight,
+		BottomLeftNight = BoardPieces.bottomLeftNight,
+		BottomRightNight = BoardPieces.bottomRightNight,
+		VertRoadNight = BoardPieces.straightVerticalNight,
+		HorizRoadNight = BoardPieces.straightHorizontalNight,
+		CheckPoint = BoardPieces.straightHorizontalCheckPoint
+	}
+
 
     private static GameBoardModel instance;
 	public StartBoardModel startModel{get;set;}
