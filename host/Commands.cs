@@ -13,6 +13,7 @@ public class Commands
 
     private readonly TextWriter output;
     private string lastLog;
+    private IList<string> lastWindow = new List<string>();
 
     private Commands(TextWriter output)
     {
@@ -21,7 +22,7 @@ public class Commands
         Engine.TextChanged = (component, text) => output.WriteLine("[" + component.name + "] " + text);
         Engine.Played = clip => output.WriteLine("sound: " + clip);
         Engine.Logged = Log;
-        Engine.Drew = lines => output.WriteLine(lines.Count == 0 ? "(window closed)" : string.Join(Environment.NewLine, lines));
+        Engine.Drew = Drew;
         GameBoardModel.OnSetCameraTracking -= CameraTracking;
         GameBoardModel.OnSetCameraTracking += CameraTracking;
     }
@@ -35,6 +36,14 @@ public class Commands
         Scenes.RegisterScenes();
         Engine.LoadScene("StartScreen");
         return commands;
+    }
+
+    // A window is printed whole when it opens or changes shape, else only its changed lines.
+    private void Drew(IList<string> lines)
+    {
+        IEnumerable<string> changed = lines.Count == lastWindow.Count ? lines.Where((line, i) => line != lastWindow[i]) : lines;
+        output.WriteLine(lines.Count == 0 ? "(window closed)" : string.Join(Environment.NewLine, changed));
+        lastWindow = lines;
     }
 
     private void CameraTracking(bool required)
@@ -144,6 +153,12 @@ public class Commands
         return true;
     }
 
+    // True when the words from this index on are the two numbers of a cell.
+    private static bool IsCell(string[] words, int index)
+    {
+        return words.Length >= index + 2 && words.Skip(index).Take(2).All(w => int.TryParse(w, out int _));
+    }
+
     private GameObject Named(string name)
     {
         GameObject go = GameObject.Find(name);
@@ -156,10 +171,10 @@ public class Commands
 
     private void Click(string[] words)
     {
-        List<GameObject> targets = words.Length == 3
+        List<GameObject> targets = IsCell(words, 1)
             ? Cell(Number(words[1]), Number(words[2])).Where(g => Engine.Handles(g, "OnMouseDown", 0)).ToList()
             : new[] { Named(string.Join(" ", words.Skip(1))) }.Where(g => g != null).ToList();
-        if (targets.Count == 0)
+        if (targets.Count == 0 && IsCell(words, 1))
         {
             output.WriteLine("nothing to click there");
         }
@@ -172,7 +187,7 @@ public class Commands
 
     private void Drag(string[] words)
     {
-        GameObject piece = words.Length == 5
+        GameObject piece = words.Length == 5 && IsCell(words, 1)
             ? Cell(Number(words[1]), Number(words[2])).FirstOrDefault(g => Engine.Handles(g, "OnMouseDrag", 0))
             : Named(string.Join(" ", words.Skip(1).Take(words.Length - 3)));
         if (piece == null)
@@ -231,7 +246,7 @@ public class Commands
     private void Show()
     {
         GameBoardModel model = GameBoardModel.Instance;
-        for (int y = model.BoardHeight; y >= -1; y--)
+        for (int y = -1; y <= model.BoardHeight; y++)
         {
             List<string> cells = new List<string>();
             for (int x = -4; x < model.BoardWidth + 4; x++)
@@ -244,6 +259,14 @@ public class Commands
                 }
             }
             output.WriteLine("row " + y + ": " + string.Join("  ", cells));
+        }
+        foreach (Car car in Engine.Live().Select(g => g.GetComponent<Car>()).Where(c => c != null))
+        {
+            output.WriteLine("car at " + car.transform.position + ", speed " + car.speed + (car.closed ? ", stopped" : string.Empty));
+        }
+        foreach (GameObject cloud in GameObject.FindGameObjectsWithTag("cloud"))
+        {
+            output.WriteLine(cloud.name + " at " + cloud.transform.position + ", scale " + cloud.transform.localScale.x.ToString("0.##"));
         }
         foreach (GameObject go in Engine.Live())
         {

@@ -51,6 +51,9 @@ public class NewGameButton : MonoBehaviour
         // Stored statistics are deleted before staging loads, so the new game starts from a reset
         // model.
         GSM.Delete();
+        // As the launch screen's New Game does, so the board scene loads a fresh game with 4 lives.
+        GSM.Initialise();
+        GSM.Save();
         Application.LoadLevel("GameBoardStaging");
     }
 
