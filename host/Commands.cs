@@ -11,6 +11,7 @@ public class Commands
 {
     public const string Help = "commands: wait SECONDS | button TEXT | click NAME | click X Y | drag X Y TO_X TO_Y | drag NAME TO_X TO_Y | enter X Y | leave X Y | touch NAME TAG | screen W H DPI | show | scene NAME | quit";
 
+    private static Commands current;
     private readonly TextWriter output;
     private string lastLog;
     private IList<string> lastWindow = new List<string>();
@@ -25,6 +26,7 @@ public class Commands
         Engine.Drew = Drew;
         GameBoardModel.OnSetCameraTracking -= CameraTracking;
         GameBoardModel.OnSetCameraTracking += CameraTracking;
+        current = this;
     }
 
     // Builds the prefabs and scenes and starts in StartScreen, as the game does.
@@ -46,9 +48,9 @@ public class Commands
         lastWindow = lines;
     }
 
-    private void CameraTracking(bool required)
+    private static void CameraTracking(bool required)
     {
-        output.WriteLine("camera tracking: " + (required ? "on" : "off"));
+        current.output.WriteLine("camera tracking: " + (required ? "on" : "off"));
     }
 
     private void Log(string line)

@@ -42,9 +42,11 @@ public static class Scenes
         });
     }
 
-    private static void Marker(GameObject go, string spriteName)
+    private static GameObject Marker(GameObject go, string spriteName)
     {
-        Sprite(Child(go, spriteName, new Vector3(0f, 0f, -0.1f)), spriteName);
+        GameObject marker = Child(go, spriteName, new Vector3(0f, 0f, -0.1f));
+        Sprite(marker, spriteName);
+        return marker;
     }
 
     private static void Traffic<T>(string name) where T : Component, new()
@@ -87,6 +89,7 @@ public static class Scenes
                 GameObject light = Child(loco, "Headlight", new Vector3(0f, 1f, 0f));
                 light.tag = "Headlight";
                 Add<Light>(light);
+                Add<LightFlicker>(light);
             }
             for (int i = 1; i <= 2; i++)
             {
@@ -167,7 +170,7 @@ public static class Scenes
                 }
                 else if (type == 15)
                 {
-                    Piece<BonusTrackPiece>(name, go => Marker(go, "star"));
+                    Piece<BonusTrackPiece>(name, go => Add<PulseOnOff>(Marker(go, "star")));
                 }
                 else if (type == 16)
                 {
