@@ -36,8 +36,6 @@ namespace UnityEngine
         public static Action<Component, string> TextChanged;
         public static Action<IList<string>> Drew;
 
-        public static string Scene { get; private set; }
-
         public static IEnumerable<GameObject> Live()
         {
             return objects.Where(g => !g.destroyed).ToList();
@@ -327,7 +325,6 @@ namespace UnityEngine
             {
                 DestroyNow(g);
             }
-            Scene = name;
             Report(SceneLoaded, name);
             build();
         }
@@ -439,7 +436,6 @@ namespace UnityEngine
             pressedButton = null;
             frame = 0;
             Time.time = 0f;
-            Scene = null;
             PlayerPrefs.Reload();
             Random.generator = new System.Random(seed);
         }
