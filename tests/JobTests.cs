@@ -88,6 +88,12 @@ public class JobTests
         world.Play("drag " + ox + " " + oy + " 1 " + row);
         Assert.Equal((5, type), (World.Board.GamePieces[1, row].PieceType, World.Board.GamePieces[ox, oy].PieceType));
         Assert.Contains(Engine.Live(), g => g.GetComponent<UnconnectedPiece>() != null && g.transform.position.x == ox * 5.2f && g.transform.position.y == oy * 5.2f);
+
+        // Every cell is uncovered before the first draw, so a covered tile is made here to be clicked.
+        World.Board.GamePieces[ox, oy].Status = GamePieceModel.statuses.covered;
+        Object.Instantiate(Resources.Load("BackPiece"), new Vector3(ox * 5.2f, oy * 5.2f, 0f), Quaternion.identity);
+        world.Play("click " + ox + " " + oy);
+        Assert.Equal(GamePieceModel.statuses.unconnected, World.Board.GamePieces[ox, oy].Status);
     }
 }
 
