@@ -270,6 +270,18 @@ public class Commands
         {
             output.WriteLine(cloud.name + " at " + cloud.transform.position + ", scale " + cloud.transform.localScale.x.ToString("0.##"));
         }
+        foreach (FadeOut popup in Engine.Live().Select(g => g.GetComponent<FadeOut>()).Where(f => f != null))
+        {
+            output.WriteLine(popup.name + " at " + popup.transform.position + ", alpha " + popup.sprite.color.a.ToString("0.##"));
+        }
+        foreach (Light light in Engine.Live().Select(g => g.GetComponent<Light>()).Where(l => l != null))
+        {
+            output.WriteLine(light.name + (light.enabled ? " on" : " off"));
+        }
+        foreach (PulseOnOff pulse in Engine.Live().Select(g => g.GetComponent<PulseOnOff>()).Where(p => p != null))
+        {
+            output.WriteLine(pulse.name + (pulse.transform.localScale.x == 0f ? " hidden" : " shown"));
+        }
         foreach (GameObject go in Engine.Live())
         {
             Component holder = go.GetComponent("Text") ?? go.GetComponent("TextMesh") ?? go.GetComponent("GUIText");
