@@ -189,7 +189,6 @@ public static class Scenes
         Piece<TilePiece>("BackPiece");
         Engine.RegisterPrefab("BackTile_0", go => Sprite(go, "BackTile_0"));
         Piece<Background>("EdgeTile_0");
-        Piece<Component>("track_StraightHorizontalNight");
         Piece<EndPiece>("track_StraightHorizontalEnd");
         Piece<EndPiece>("track_StraightHorizontalEndNight");
         Piece<UnconnectedPieceSaved>("track_StraightHorizontalUnconnectedSlowSaved");

@@ -62,7 +62,7 @@ namespace UnityEngine
         public string text
         {
             get { return content; }
-            set { content = Engine.Written(this, content, value); }
+            set { content = Engine.Written(this, value); }
         }
     }
 
@@ -73,7 +73,7 @@ namespace UnityEngine
         public string text
         {
             get { return content; }
-            set { content = Engine.Written(this, content, value); }
+            set { content = Engine.Written(this, value); }
         }
     }
 
@@ -130,7 +130,7 @@ namespace UnityEngine.UI
         public string text
         {
             get { return content; }
-            set { content = Engine.Written(this, content, value); }
+            set { content = Engine.Written(this, value); }
         }
     }
 }

@@ -220,7 +220,7 @@ namespace UnityEngine
         }
 
         // A text is reported at the end of the frame when it differs from what was shown before.
-        internal static string Written(Component component, string old, string value)
+        internal static string Written(Component component, string value)
         {
             written[component] = value;
             return value;
