@@ -377,11 +377,13 @@ namespace UnityEngine
                 lastDrawn = now;
                 Drew?.Invoke(drawn.ToList());
             }
-            foreach (Object obj in toDestroy.ToList())
+            // A Destroy made while objects are being destroyed (in OnDisable) takes effect in this pass too.
+            while (toDestroy.Count > 0)
             {
+                Object obj = toDestroy[0];
+                toDestroy.RemoveAt(0);
                 DestroyNow(obj);
             }
-            toDestroy.Clear();
             if (pendingScene != null)
             {
                 LoadScene(pendingScene);
