@@ -49,11 +49,13 @@ public static class Scenes
         return marker;
     }
 
-    private static void Traffic<T>(string name) where T : Component, new()
+    // The car drives along its own y axis, so it is turned to face along the generator's road.
+    private static void Traffic<T>(string name, float facing) where T : Component, new()
     {
         Piece<T>(name, go =>
         {
             GameObject car = Child(go, "Car", new Vector3(0f, 0f, -0.2f));
+            car.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, facing));
             car.tag = "car";
             Sprite(car, "car");
             Add<BoxCollider2D>(car);
@@ -141,11 +143,11 @@ public static class Scenes
                 }
                 else if (name.Contains("VerticalTrafficGenerator"))
                 {
-                    Traffic<TrafficGeneratorPiece>(name);
+                    Traffic<TrafficGeneratorPiece>(name, 0f);
                 }
                 else if (name.Contains("HorizontalTrafficGenerator"))
                 {
-                    Traffic<TrafficGeneratorHorizontal>(name);
+                    Traffic<TrafficGeneratorHorizontal>(name, 90f);
                 }
                 else if (type == 9 || type == 41)
                 {
@@ -298,8 +300,7 @@ public static class Scenes
 
         GameObject background = new GameObject("wholebackgroundq");
         background.transform.position = new Vector3(23.4f, 23.4f, 1f);
-        Add<BoxCollider2D>(background);
-        Add<Background>(background);
+        Sprite(background, "wholebackgroundq");
 
         Button<SpeedButtonController>("SpeedButton");
 
