@@ -9,7 +9,7 @@ using UnityEngine;
 
 public class Commands
 {
-    public const string Help = "commands: wait SECONDS | button TEXT | click NAME | click X Y | drag X Y TO_X TO_Y | drag NAME TO_X TO_Y | enter X Y | leave X Y | touch NAME TAG | screen W H DPI | show | scene NAME | quit";
+    public const string Help = "commands: wait SECONDS | button TEXT | click NAME | click X Y | drag X Y TO_X TO_Y | drag NAME TO_X TO_Y | enter X Y | leave X Y | touch NAME TAG | touch X Y TAG | screen W H DPI | show | scene NAME | quit";
 
     private static Commands current;
     private readonly TextWriter output;
@@ -126,12 +126,13 @@ public class Commands
                     Trigger(words[0] == "enter" ? "OnTriggerEnter2D" : "OnTriggerExit2D", Number(words[1]), Number(words[2]));
                     break;
                 case "touch":
-                    Touch(words[1], words[2]);
+                    Touch(words);
                     break;
                 case "screen":
-                    Screen.width = Number(words[1]);
-                    Screen.height = Number(words[2]);
+                    int width = Number(words[1]), height = Number(words[2]);
                     Screen.dpi = float.Parse(words[3], CultureInfo.InvariantCulture);
+                    Screen.width = width;
+                    Screen.height = height;
                     Engine.Frame();
                     break;
                 case "show":
@@ -225,23 +226,30 @@ public class Commands
         Engine.Frame();
     }
 
-    // A collider tagged TAG enters the named object: a live one with that tag, else a passing one.
-    private void Touch(string name, string tag)
+    // The nearest live collider tagged TAG, never the target itself, enters the named object or
+    // each collider in the cell.
+    private void Touch(string[] words)
     {
-        GameObject target = Named(name);
-        if (target == null)
+        string tag = words[words.Length < 3 ? 3 : words.Length - 1];
+        List<GameObject> targets = words.Length == 4 && IsCell(words, 1)
+            ? Cell(Number(words[1]), Number(words[2])).Where(g => g.GetComponent<Collider2D>() != null).ToList()
+            : new[] { Named(string.Join(" ", words.Skip(1).Take(words.Length - 2))) }.Where(g => g != null).ToList();
+        if (targets.Count == 0 && words.Length == 4 && IsCell(words, 1))
         {
-            return;
+            output.WriteLine("nothing there");
         }
-        Collider2D collider = GameObject.FindGameObjectsWithTag(tag).Select(g => g.GetComponent<Collider2D>()).FirstOrDefault(c => c != null);
-        if (collider == null)
+        foreach (GameObject target in targets)
         {
-            GameObject passing = new GameObject(tag);
-            passing.tag = tag;
-            collider = passing.AddComponent<BoxCollider2D>();
-            UnityEngine.Object.Destroy(passing);
+            Collider2D collider = GameObject.FindGameObjectsWithTag(tag).Where(g => g != target)
+                .Select(g => g.GetComponent<Collider2D>()).Where(c => c != null)
+                .OrderBy(c => (c.transform.position - target.transform.position).magnitude).FirstOrDefault();
+            if (collider == null)
+            {
+                output.WriteLine("nothing tagged \"" + tag + "\"");
+                return;
+            }
+            Engine.Send(target, "OnTriggerEnter2D", collider);
         }
-        Engine.Send(target, "OnTriggerEnter2D", collider);
         Engine.Frame();
     }
 
@@ -264,7 +272,7 @@ public class Commands
         }
         foreach (Car car in Engine.Live().Select(g => g.GetComponent<Car>()).Where(c => c != null))
         {
-            output.WriteLine("car at " + car.transform.position + ", speed " + car.speed + (car.closed ? ", stopped" : string.Empty));
+            output.WriteLine("car in " + Mathf.RoundToInt(car.transform.position.x / Scale) + " " + Mathf.RoundToInt(car.transform.position.y / Scale) + " at " + car.transform.position + ", speed " + car.speed + (car.closed ? ", stopped" : string.Empty));
         }
         foreach (GameObject cloud in GameObject.FindGameObjectsWithTag("cloud"))
         {

@@ -30,6 +30,11 @@ namespace UnityEngine
             get { return new Vector3(1f, 0f, 0f); }
         }
 
+        public float magnitude
+        {
+            get { return (float)Math.Sqrt(x * x + y * y + z * z); }
+        }
+
         public static Vector3 operator +(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
