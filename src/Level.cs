@@ -6,7 +6,7 @@ public abstract class Level : ILevel
 	protected float m_travelVelocity;
 
 	protected int gameCount;
-	public int GetGameCount()
+	public virtual int GetGameCount()
 	{
 		return gameCount;
 	}

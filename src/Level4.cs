@@ -62,7 +62,7 @@ public class Level4 : Level
     /// Boards grow harder step by step: plain, then obstacles, then obstacles plus one checkpoint.
     /// Any other index falls back to a plain "Default Game" board instead of failing.
     /// </summary>
-    public GameBoardModel PlayGameBoard(int boardIndex)
+    public override GameBoardModel PlayGameBoard(int boardIndex)
     {
         switch(boardIndex)
         {
@@ -81,7 +81,7 @@ public class Level4 : Level
     /// <summary>
     /// Matches the three board cases (0 to 2) in PlayGameBoard.
     /// </summary>
-    public int GetGameCount()
+    public override int GetGameCount()
     {
         return 3;
     }

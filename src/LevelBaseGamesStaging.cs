@@ -72,7 +72,7 @@ public class LevelBaseGamesStaging : Level
     /// only fixed 10x10 boards. From board 4 on, the tall 20-row boards scroll. Unknown indexes
     /// return a plain default board.
     /// </summary>
-    public GameBoardModel PlayGameBoard(int boardIndex)
+    public override GameBoardModel PlayGameBoard(int boardIndex)
     {
         switch(boardIndex)
         {
@@ -153,7 +153,7 @@ public class LevelBaseGamesStaging : Level
         
     }
 
-    public int GetGameCount()
+    public override int GetGameCount()
     {
         return 1;
     }

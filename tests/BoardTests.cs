@@ -88,10 +88,11 @@ public class BoardTests
             new World(difficulty);
             GameStatisticsModel.Instance.Difficulty = difficulty;
             GameStatisticsModel.Instance.Save();
-            dynamic level = Activator.CreateInstance(typeof(Level).Assembly.GetType(set));
-            for (int index = 0; index <= 28; index++)
+            ILevel level = (ILevel)Activator.CreateInstance(typeof(Level).Assembly.GetType(set));
+            Assert.True(level.GetGameCount() > 0, set + " has no boards");
+            for (int index = 0; index <= level.GetGameCount(); index++)
             {
-                Task<GameBoardModel> build = Task.Run(() => (GameBoardModel)level.PlayGameBoard(index));
+                Task<GameBoardModel> build = Task.Run(() => level.PlayGameBoard(index));
                 Assert.True(build.Wait(TimeSpan.FromSeconds(10)), set + " board " + index + " never ends");
                 Assert.True(build.Result.BoardWidth > 0 && build.Result.GameName.Length > 0);
                 Assert.NotNull(build.Result.GamePieces[build.Result.BoardWidth - 1, build.Result.BoardHeight - 1]);
