@@ -230,11 +230,17 @@ public class Commands
     // each collider in the cell.
     private void Touch(string[] words)
     {
-        string tag = words[words.Length < 3 ? 3 : words.Length - 1];
-        List<GameObject> targets = words.Length == 4 && IsCell(words, 1)
+        if (words.Length < 3)
+        {
+            output.WriteLine(Help);
+            return;
+        }
+        string tag = words[words.Length - 1];
+        bool inCell = words.Length == 4 && IsCell(words, 1);
+        List<GameObject> targets = inCell
             ? Cell(Number(words[1]), Number(words[2])).Where(g => g.GetComponent<Collider2D>() != null).ToList()
             : new[] { Named(string.Join(" ", words.Skip(1).Take(words.Length - 2))) }.Where(g => g != null).ToList();
-        if (targets.Count == 0 && words.Length == 4 && IsCell(words, 1))
+        if (targets.Count == 0 && inCell)
         {
             output.WriteLine("nothing there");
         }
