@@ -76,7 +76,8 @@ public static class CheckPointExtension
 		}
 		// Night road types and the day road types: every board that has a checkpoint is a day
 		// board, and with TopLeftRoad alone its placement loop could find no cell and never end.
-		if (model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.TopRightNight ||
+		if (model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.TopLeftNight ||
+		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.TopRightNight ||
 		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.BottomRightNight ||
 		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.BottomLeftNight ||
 		    model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.TopLeftRoad ||

@@ -77,6 +77,7 @@ public class GameBoardModel {
 		Obstacle = BoardPieces.obstacle,
 		Pit = BoardPieces.obstacle2,
 		RequiredPiece = BoardPieces.straightHorizontalRequired,
+		TopLeftNight = BoardPieces.topLeftNight,
 		TopRightNight = BoardPieces.topRightNight,
 		BottomLeftNight = BoardPieces.bottomLeftNight,
 		BottomRightNight = BoardPieces.bottomRightNight,
@@ -188,6 +189,7 @@ public class GameBoardModel {
         this.gamePieces = new GamePieceModel[boardWidth, boardHeight];
         instance = this;
         this.trainSpeed = trainSpeed;
+        this.difficulty = difficulty;
     }
 
     public void AddOrUpdateGamePiece(int xIndex, int yIndex, GamePieceModel gamePiece)

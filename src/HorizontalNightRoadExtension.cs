@@ -29,16 +29,15 @@ public static class HorizontalNightRoadExtension
 		model.GamePieces [model.BoardWidth - 1, roadPos].Status = GamePieceModel.statuses.unconnected;
 		int x = 0;
 		int failCount = 1;
-		// Up to 49 tries for a row that passes PlacementRules. After that the last roll is used
+		// Up to 49 tries for a column that passes PlacementRules. After that the last roll is used
 		// anyway.
 		do {
-			x = UnityEngine.Random.Range (0, model.BoardHeight - 1);
+			x = UnityEngine.Random.Range (0, model.BoardWidth - 1);
 			failCount++;
 		} while(!PlacementRules (0, x, model) && failCount < 50);
 		//Differing way of getting a corner, don't know why didn't work like it does on other road extensions
 		model.AddOrUpdateGamePiece (x, roadPos, new GamePieceModel (38));
-		// The type 38 corner goes at column x, so x is taken from a height range but used as a
-		// column.
+		// The type 38 corner goes at column x on the road row.
 		model.GamePieces [x, roadPos].Status = GamePieceModel.statuses.unconnected;
 
 		return model;
@@ -63,8 +62,8 @@ public static class HorizontalNightRoadExtension
 			int pos = UnityEngine.Random.Range (roadPos + 1, model.BoardHeight);
 			model.startModel.StartPoint = pos;
 			model.startModel = GenerateStartBoard (pos, model.BoardHeight, model.BoardWidth);
-			// The arguments are reversed. For roadPos 5 this asks for Range(4, 1).
-			int endPos = UnityEngine.Random.Range (roadPos - 1, 1);
+			// The end goes above the road, in the rows the start takes in the other branch.
+			int endPos = UnityEngine.Random.Range (1, roadPos - 1);
 			model.endModel = GenerateEndBoard (endPos, model.BoardHeight, model.BoardWidth);
 			model.endModel.EndPoint = endPos;
 		}
@@ -72,7 +71,7 @@ public static class HorizontalNightRoadExtension
 
 	private static bool PlacementRules (int x, int y, GameBoardModel model)
 	{	
-		// Rejects the first row and row BoardWidth - 1. Only y is looked at.
+		// Rejects the first column and column BoardWidth - 1. Only y, the column, is looked at.
 		if (y == 0 || y == model.BoardWidth - 1) {
 			return false;	//Stops corners being on the top or bottom rows
 		} else {

@@ -26,11 +26,11 @@ public static class HorizontalRoadExtension
 		model.GamePieces [model.BoardWidth - 1, roadPos].Status = GamePieceModel.statuses.unconnected;
 		int x = 0;
 		int failCount = 1;
-		// Tries up to 49 times for a row that passes the rules. If none passes, the last roll is
+		// Tries up to 49 times for a column that passes the rules. If none passes, the last roll is
 		// used regardless.
 		do {
 			
-			x = UnityEngine.Random.Range (0, model.BoardHeight - 1);
+			x = UnityEngine.Random.Range (0, model.BoardWidth - 1);
 			failCount++;
 		} while(!PlacementRules (0, x, model) && failCount < 50);
 
@@ -58,9 +58,8 @@ public static class HorizontalRoadExtension
 			int pos = UnityEngine.Random.Range (roadPos + 1, model.BoardHeight);
 			model.startModel.StartPoint = pos;
 			model.startModel = GenerateStartBoard (pos, model.BoardHeight, model.BoardWidth);
-			// Range(roadPos - 1, 1) has its bounds reversed, so the end row depends on how Unity
-			// handles min greater than max.
-			int endPos = UnityEngine.Random.Range (roadPos - 1, 1);
+			// The end goes above the road, in the rows the start takes in the other branch.
+			int endPos = UnityEngine.Random.Range (1, roadPos - 1);
 			model.endModel = GenerateEndBoard (endPos, model.BoardHeight, model.BoardWidth);
 			model.endModel.EndPoint = endPos;
 		}
@@ -68,7 +67,7 @@ public static class HorizontalRoadExtension
 
 	private static bool PlacementRules (int x, int y, GameBoardModel model)
 	{	
-		// This compares y with BoardWidth - 1 even though y is drawn from the height range.
+		// y is the corner's column, so the last column is BoardWidth - 1.
 		if (y == 0 || y == model.BoardWidth - 1) {
 			return false;	//Stops corners being on the top or bottom rows
 		} else {

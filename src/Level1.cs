@@ -79,7 +79,7 @@ public class Level1 : Level
             case 3:
                 // Night boards use WithObstacleAtNight in place of WithObstacle, and the straight
                 // night boards pair it with WithRoadAtNight instead of WithRoad.
-                return new GameBoardModel().WithBasicBoard("Game 4", 10, 10, backGround, true, IsPhone).WithObstacleAtNight(this.minusSpeedWhenHitObstacle);
+                return new GameBoardModel().WithBasicBoard("Game 4", 10, 10, backGround, true, IsPhone).WithObstacleAtNight(this.minusSpeedWhenHitObstacle).WithRoadAtNight();
 
             // đường hình cong có chướng ngại vật, đường hỏng, đường chậm và checkpoint, 8x20
             case 4:

@@ -52,7 +52,7 @@ public class Level2 : Level
 
             // đường hình thẳng trời tối 10x10 với xe đi từ trên xuống dưới
             case 3:
-                return new GameBoardModel().WithBasicBoard("Game 4", 10, 10, backGround, true, IsPhone).WithObstacleAtNight(this.minusSpeedWhenHitObstacle);
+                return new GameBoardModel().WithBasicBoard("Game 4", 10, 10, backGround, true, IsPhone).WithObstacleAtNight(this.minusSpeedWhenHitObstacle).WithRoadAtNight();
 
             // đường hình cong có chướng ngại vật, đường hỏng, đường chậm và checkpoint, 8x20
             case 4:

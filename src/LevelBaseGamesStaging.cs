@@ -155,6 +155,6 @@ public class LevelBaseGamesStaging : Level
 
     public override int GetGameCount()
     {
-        return 1;
+        return 28;
     }
 }

@@ -51,7 +51,7 @@ public class PhoneLevel1 : Level
 			case 3:
 				// Night boards pair with WithObstacleAtNight and WithRoadAtNight rather than the
 				// day variants.
-				return (new GameBoardModel()).WithBasicBoard("Game 4", 10, 10, difficulty, true, true).WithObstacleAtNight(obstacles);
+				return (new GameBoardModel()).WithBasicBoard("Game 4", 10, 10, difficulty, true, true).WithObstacleAtNight(obstacles).WithRoadAtNight();
 			case 4:
 				return (new GameBoardModel()).WithBasicBoard("Game 5", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithSlowTrack(slowTracks).WithCheckPoint(1);
 			case 5:

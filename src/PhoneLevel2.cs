@@ -70,7 +70,8 @@ public class PhoneLevel2 : Level
                     // obstacle and road variants instead of the day ones.
                     return new GameBoardModel()
                             .WithBasicBoard(("Game 4"), 10, 10, this.boardSpeed,true)
-                            .WithObstacleAtNight(this.mobSpeed);
+                            .WithObstacleAtNight(this.mobSpeed)
+                            .WithRoadAtNight();
                 }
 
 

@@ -53,7 +53,8 @@ public class PhoneLevel3 : Level
             case 3:
                 return new GameBoardModel()
                     .WithBasicBoard("Game 4", 10, 10, this.boardSpeed, true)
-                    .WithObstacleAtNight(this.mobSpeed);
+                    .WithObstacleAtNight(this.mobSpeed)
+                    .WithRoadAtNight();
 
             case 4:
                 return new GameBoardModel()

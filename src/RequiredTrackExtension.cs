@@ -28,7 +28,7 @@ public static class RequiredTrackExtension
 
 	/// <summary>
 	/// Unlike the other placement rules, any cell type is accepted here, road or not, as long as it
-	/// is not beside or on a pit or obstacle.
+	/// is not beside or on a pit or obstacle, nor already a required piece.
 	/// </summary>
 	private static bool PlacementRules (int x, int y, GameBoardModel model)
 	{
@@ -57,6 +57,9 @@ public static class RequiredTrackExtension
 		}
 		if (model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.Obstacle) {
 			return false;
+		}
+		if (model.GamePieces [x, y].PieceType == (int)GameBoardModel.PieceType.RequiredPiece) {
+			return false;	//Stops a required piece overwriting one placed before
 		}
 		return true;
 	

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -90,6 +91,9 @@ public class BoardTests
             GameStatisticsModel.Instance.Save();
             ILevel level = (ILevel)Activator.CreateInstance(typeof(Level).Assembly.GetType(set));
             Assert.True(level.GetGameCount() > 0, set + " has no boards");
+            // The count covers every board: the index past it is the fallback board.
+            Assert.Equal(level.PlayGameBoard(-1).GameName, level.PlayGameBoard(level.GetGameCount()).GameName);
+            Assert.NotEqual(level.PlayGameBoard(-1).GameName, level.PlayGameBoard(level.GetGameCount() - 1).GameName);
             for (int index = 0; index <= level.GetGameCount(); index++)
             {
                 Task<GameBoardModel> build = Task.Run(() => level.PlayGameBoard(index));
@@ -98,5 +102,22 @@ public class BoardTests
                 Assert.NotNull(build.Result.GamePieces[build.Result.BoardWidth - 1, build.Result.BoardHeight - 1]);
             }
         }
+    }
+
+    [Fact]
+    public void RoadsAndRequiredTracksLandWhereTheBoardHasRoom()
+    {
+        new World();
+        foreach (ILevel level in new ILevel[] { new Level1(), new Level2(), new Level3(), new PhoneLevel1(), new PhoneLevel2(), new PhoneLevel3() })
+        {
+            Assert.Contains(level.PlayGameBoard(3).GamePieces.Cast<GamePieceModel>(), p => p.PieceType == (int)GameBoardModel.BoardPieces.roadNightVertical);
+        }
+        for (int i = 0; i < 20; i++)
+        {
+            new GameBoardModel().WithBasicBoard("tall", 12, 6, 1f).WithHorizontalRoad();
+            new GameBoardModel().WithBasicBoard("tall", 12, 6, 1f, true).WithHorizontalRoadAtNight();
+        }
+        GameBoardModel required = new GameBoardModel().WithBasicBoard("required", 10, 10, 1f).WithRequiredTrack(30);
+        Assert.Equal(30, required.GamePieces.Cast<GamePieceModel>().Count(p => p.PieceType == 16));
     }
 }
