@@ -232,13 +232,12 @@ public class GameController : MonoBehaviour {
         yield return new WaitForSeconds(.5f);
 
         GameObject gamePiecePrefab = (GameObject)Resources.Load("Detonator-Spray");
-        // The effect sits 8 units nearer the camera on z than the wagon so it is drawn in front of
-        // it.
-        Instantiate(gamePiecePrefab, new Vector3(wagon.gameObject.transform.position.x, wagon.gameObject.transform.position.y, wagon.gameObject.transform.position.z-8), Quaternion.identity);
-
         // The wagon may have been destroyed during the half second wait.
         if (wagon.gameObject != null)
         {
+            // The effect sits 8 units nearer the camera on z than the wagon so it is drawn in
+            // front of it.
+            Instantiate(gamePiecePrefab, new Vector3(wagon.gameObject.transform.position.x, wagon.gameObject.transform.position.y, wagon.gameObject.transform.position.z-8), Quaternion.identity);
             Destroy(wagon.gameObject);
         }
     }
@@ -257,6 +256,9 @@ public class GameController : MonoBehaviour {
         
             if(gLoco.gameObject!=null)
             {
+                // Destroy waits for the frame's end, so a second explode in this frame must not
+                // find the locomotive again and take a second life.
+                gLoco.tag = "Untagged";
                 Destroy(gLoco.gameObject);
             }
 
@@ -695,7 +697,7 @@ public class GameController : MonoBehaviour {
                 pieceType != (int)GamePieceType.Horizontal && pieceType != (int)GamePieceType.Vertical && pieceType != (int)GamePieceType.BonusTrackPiece && pieceType != (int)GamePieceType.RequiredTrackPiece && pieceType != (int)GamePieceType.CheckpointTrackPiece &&
                 pieceType != (int)GamePieceType.Explode && pieceType != (int)GamePieceType.ExplodedTile && pieceType != (int)GamePieceType.ExplodedTrackPiece && pieceType != (int)GamePieceType.ExplodedEmptyPiece && pieceType != (int)GamePieceType.ExplodedEndPiece &&
                 pieceType != (int)GamePieceType.ExplodedBackground && pieceType != (int)GamePieceType.BrokenTrackPiece && pieceType != (int)GamePieceType.BrokenTile && pieceType != (int)GamePieceType.BrokenBackground && pieceType != (int)GamePieceType.Cross &&
-            pieceType != (int)GamePieceType.Cloud && pieceType != (int)GamePieceType.Slow;
+            pieceType != (int)GamePieceType.Cloud && pieceType != (int)GamePieceType.Slow && pieceType != (int)GamePieceType.CloudCircle && pieceType != (int)GamePieceType.CircleSlow;
     }
 
     #endregion

@@ -218,6 +218,15 @@ public class PlayTests
         Assert.Contains("[TransitionText] Starting Game 1", crash);
         Assert.Contains("== scene StartScreen", world.Play("enter -1 " + (World.Board.startModel.StartPoint == 0 ? 1 : 0), "wait 5"));
         Assert.Equal(0, World.Stats.Game);
+
+        // Two explosions in one frame take one life, so the last one still ends the game.
+        world = World.At(0, lives: 1);
+        foreach (GameObject edge in Engine.Live().Where(g => g.name == "EdgeTile_0(Clone)").Take(2).ToList())
+        {
+            Engine.Send(edge, "OnTriggerEnter2D", Loco.GetComponent<Collider2D>());
+        }
+        Assert.Contains("== scene StartScreen", world.Play("wait 5"));
+        Assert.Equal(0, World.Stats.Lives);
     }
 
     [Fact]
