@@ -190,7 +190,8 @@ public class ViewRenderer : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		// Counts the displayed score up by GameScore, one point every 0.005 s; e.g. a GameScore of
 		// 40 takes about 0.2 s.
-		base.StartCoroutine(this.DialScoreRange(model.Score + model.GameScore, model.Score));
+		int finalScore = model.Score + model.GameScore;
+		base.StartCoroutine(this.DialScoreRange(finalScore, model.Score));
 		yield return new WaitForSeconds(1f);
 		this.ShowBonusTracks = true;
 		// This exact string must match the status text for a failed round to lose its bonus.
@@ -221,11 +222,10 @@ public class ViewRenderer : MonoBehaviour
 		{
 			base.StartCoroutine(this.DialScoreRange(model.Score + bonus * model.Bonus, model.Score));
 		}
-		// Reads model.Score again, which the first count-up coroutine may still be raising, so the
-		// compared total depends on how far it has got.
-		if (model.Score + bonus * model.Bonus > model.HiScore)
+		// Compares the total that both count-ups reach, as the first may still be raising model.Score.
+		if (finalScore + bonus * model.Bonus > model.HiScore)
 		{
-			model.HiScore = model.Score + bonus * model.Bonus;
+			model.HiScore = finalScore + bonus * model.Bonus;
 			this.statsModel.HiScore = model.HiScore;
 			this.statsModel.SaveHiScore();
 		}
@@ -569,7 +569,7 @@ public class ViewRenderer : MonoBehaviour
 								// Unity names a copy "<prefab>(Clone)"; the connected piece is
 								// rebuilt only when that name differs from the existing object's
 								// name.
-								text3 = model.GamePieces[i, j].ConnectedPiecePrefabName + text + "(Clone)";
+								text3 = model.GamePieces[i, j].ConnectedPiecePrefabName + "(Clone)";
 							}
 							if (text2 != text3)
 							{
@@ -597,7 +597,7 @@ public class ViewRenderer : MonoBehaviour
 										}
 										catch (ArgumentException ex)
 										{
-											Debug.Log(ex.Message + original12.name);
+											Debug.Log(ex.Message + model.GamePieces[i, j].ConnectedPiecePrefabName);
 										}
 										model.GamePieces[i, j].Redraw = false;
 									}

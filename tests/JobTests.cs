@@ -94,6 +94,13 @@ public class JobTests
         Object.Instantiate(Resources.Load("BackPiece"), new Vector3(ox * 5.2f, oy * 5.2f, 0f), Quaternion.identity);
         world.Play("click " + ox + " " + oy);
         Assert.Equal(GamePieceModel.statuses.unconnected, World.Board.GamePieces[ox, oy].Status);
+
+        // At night a redraw keeps the connected pieces that did not change.
+        world = World.At(3);
+        row = World.Board.startModel.StartPoint;
+        GameObject first = Engine.Live().First(g => g.name == "track_StraightHorizontalNight(Clone)" && g.transform.position.x == 0f && g.transform.position.y == row * 5.2f);
+        world.Connect(25);
+        Assert.True(first != null);
     }
 }
 

@@ -45,11 +45,11 @@ public class RuleTests
     [Theory]
     [InlineData(0, 20)]
     [InlineData(2, 100)]
-    public void AWinScoresByDifficulty(int difficulty, int score)
+    public void AWinScoresByDifficultyAndSavesTheWholeScoreAsHiScore(int difficulty, int score)
     {
         World world = World.At(0, difficulty: difficulty);
-        world.Play("enter 10 " + World.Board.endModel.EndPoint, "wait 3");
-        Assert.Equal(score, World.Stats.Score);
+        world.Play("enter 10 " + World.Board.endModel.EndPoint, "wait 4");
+        Assert.Equal((score, score), (World.Stats.Score, World.Stats.HiScore));
     }
 
     [Fact]
