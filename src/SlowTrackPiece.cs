@@ -15,10 +15,13 @@ public class SlowTrackPiece : MonoBehaviour
 		if ((OnChangeSpeed != null) && (col.tag == "Locomotive") && (!hasEntered))
 		{
 			hasEntered = true;
+			// Each pass has its own exit, which gives the speed back.
+			hasExited = false;
 			// Entry removes 50 percent of the train's speed.
 			OnChangeSpeed(-50);
 
 			GameObject temp = (GameObject)Resources.Load("SlowText");
+			Destroy(text);
 			text = (GameObject)Instantiate(temp, new Vector3(transform.position.x, transform.position.y, 5), Quaternion.identity);
 		}		
 	}

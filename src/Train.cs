@@ -7,7 +7,7 @@ public class Train : MonoBehaviour
 
 	public float speed;
 	/// <summary>
-	/// Clamped to 0.8 to 10; the event is raised only when the value needed no clamping.
+	/// Clamped to 0.8 to 10; the event reports the clamped value.
 	/// </summary>
 	public float Speed
 	{
@@ -28,13 +28,11 @@ public class Train : MonoBehaviour
 			{
 				speed = 0.8f;
 			}
-			else
+
+			//it stops issues where Speed must be called in Start as a way to avoid null reference exceptions, because event subscribing doesn't happen on time when Speed is set in the switch statement
+			if (OnChangeSpeed != null)
 			{
-				//it stops issues where Speed must be called in Start as a way to avoid null reference exceptions, because event subscribing doesn't happen on time when Speed is set in the switch statement
-				if (OnChangeSpeed != null)
-				{
-					OnChangeSpeed (speed);
-				}
+				OnChangeSpeed (speed);
 			}
 
 			// Engine pitch follows speed, e.g. 1.8 gives pitch 1 and 3.6 gives pitch 2.

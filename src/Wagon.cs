@@ -9,8 +9,7 @@ public class Wagon : MonoBehaviour
 	public float Speed
 	{
 		get { return speed; }
-		// Clamps to 0.8–10; the event fires only for unclamped values, so hitting a limit is not
-		// reported.
+		// Clamps to 0.8–10; the event reports the clamped value.
 		set
 		{
 			speed = value;
@@ -22,7 +21,7 @@ public class Wagon : MonoBehaviour
 			{
 				speed = 0.8f;
 			}
-			else if (OnChangeSpeed != null)
+			if (OnChangeSpeed != null)
 			{
 				OnChangeSpeed(speed);
 			}

@@ -132,14 +132,18 @@ public class PlayTests
         Assert.Contains("[SpeedText] Loco speed: 4 Wagon Speed: 4", world.Play("enter " + x + " " + y));
         world.Play("leave " + x + " " + y);
         Assert.Equal(2f, Loco.Speed);
+        world.Play("enter " + x + " " + y, "leave " + x + " " + y);
+        Assert.Equal(2.5f, Loco.Speed, 3);
         world.Play("click SpeedButton");
-        Assert.Equal(6f, Loco.Speed, 3);
-        Assert.Equal(1f / 1.8f * 6f, Loco.GetComponent<AudioSource>().pitch, 3);
+        Assert.Equal(7.5f, Loco.Speed, 3);
+        Assert.Equal(1f / 1.8f * 7.5f, Loco.GetComponent<AudioSource>().pitch, 3);
 
         world = World.At(4, needs: 9);
         (x, y) = world.Connect(9);
         Assert.Contains("Loco speed: 0.8 Wagon Speed: 0.8", world.Play("enter " + x + " " + y));
         Assert.Contains("Loco speed: 1.6 Wagon Speed: 1.6", world.Play("leave " + x + " " + y));
+        world.Play("enter " + x + " " + y, "leave " + x + " " + y);
+        Assert.Equal(1.6f, Loco.Speed, 3);
     }
 
     [Fact]

@@ -103,7 +103,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void TrainAndWagonSpeedsClampToTheirRangeAndReportOnlyUnclampedValues()
+    public void TrainAndWagonSpeedsClampToTheirRangeAndReportTheClampedValues()
     {
         new World();
         List<float> reported = new List<float>();
@@ -120,9 +120,8 @@ public class RuleTests
             Assert.Equal((10f, 10f), (loco.Speed, wagon.Speed));
             (loco.Speed, wagon.Speed) = (0.5f, 0.5f);
             Assert.Equal((0.8f, 0.8f), (loco.Speed, wagon.Speed));
-            Assert.Empty(reported);
             (loco.Speed, wagon.Speed) = (3f, 3f);
-            Assert.Equal(new[] { 3f, -3f }, reported);
+            Assert.Equal(new[] { 10f, -10f, 0.8f, -0.8f, 3f, -3f }, reported);
         }
         finally
         {
