@@ -44,17 +44,18 @@ public class CloudSpawner : MonoBehaviour {
         // cloud.
         if (Active)
         {
+            GameObject cloud;
             if (IsNight)
             {
-                Instantiate(spawnNightObject, transform.position, spawnObject.transform.rotation);
+                cloud = (GameObject)Instantiate(spawnNightObject, transform.position, spawnObject.transform.rotation);
             }
             else
             {
-                Instantiate(spawnObject, transform.position, spawnObject.transform.rotation);
+                cloud = (GameObject)Instantiate(spawnObject, transform.position, spawnObject.transform.rotation);
             }
             //set the new image scale.
             float scale = UnityEngine.Random.Range(1.0f, 3.5f);
-            spawnObject.transform.localScale = new Vector3(scale, scale, 1);
+            cloud.transform.localScale = new Vector3(scale, scale, 1);
         }
     }
 

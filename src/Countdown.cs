@@ -26,6 +26,8 @@ public class Countdown : MonoBehaviour
 	{
 		time = 4;
 		count = true;
+		// As in Enable, so the first second beeps.
+		numberBeeped = -1;
 	}
 
 	public void Enable()

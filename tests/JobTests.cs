@@ -247,6 +247,8 @@ public class PlayTests
         var (x, y) = world.Connect(39);
         world.Play("wait 45");
         GameObject cloud = GameObject.FindGameObjectWithTag("cloud");
+        Assert.Equal(1f, Engine.Live().Select(g => g.GetComponent<CloudSpawner>()).First(s => s != null).spawnObject.transform.localScale.x);
+        Assert.Contains(GameObject.FindGameObjectsWithTag("cloud"), c => c.transform.localScale.x != 1f);
         float left = cloud.transform.position.x, scale = cloud.transform.localScale.x;
         world.Play("wait 1", "enter " + x + " " + y);
         Assert.True(cloud.transform.position.x < left);
