@@ -22,30 +22,10 @@ public abstract class Level : ILevel
 	protected float minCloudSpawnTime;
 	protected float maxCloudSpawnTime;
 
-	// The board speed set by Difficulty, under the names the subclasses read.
-	protected float backGround { get { return m_travelVelocity; } }
+	// The board speed set by Difficulty, under the name the subclasses read.
 	protected float difficulty { get { return m_travelVelocity; } }
-	protected float boardSpeed { get { return m_travelVelocity; } }
 
-	// Tuning values that PlayGameBoard passes to the board builders.
-	protected int minusSpeedWhenHitObstacle;
-	protected int speedUpWhenHitRequiredTrack;
-	protected int minusSpeedWhenHitBrokenTrack;
-	protected int speedUpWhenHitFastTrack;
-	protected int minusSpeedWhenHitSlowTrack;
-	protected int speedUpWhenHitBonusTrack;
-	protected int minusSpeedWhenHitBrokenCloud;
-
-	// The same seven values under the names PhoneLevel2 and PhoneLevel3 use.
-	protected int mobSpeed { get { return minusSpeedWhenHitObstacle; } set { minusSpeedWhenHitObstacle = value; } }
-	protected int speedRedSpeed { get { return speedUpWhenHitRequiredTrack; } set { speedUpWhenHitRequiredTrack = value; } }
-	protected int anotherMobSpeed { get { return minusSpeedWhenHitBrokenTrack; } set { minusSpeedWhenHitBrokenTrack = value; } }
-	protected int needSpeed { get { return speedUpWhenHitFastTrack; } set { speedUpWhenHitFastTrack = value; } }
-	protected int smallSpeed { get { return minusSpeedWhenHitSlowTrack; } set { minusSpeedWhenHitSlowTrack = value; } }
-	protected int redSpeed { get { return speedUpWhenHitBonusTrack; } set { speedUpWhenHitBonusTrack = value; } }
-	protected int stuckSpeed { get { return minusSpeedWhenHitBrokenCloud; } set { minusSpeedWhenHitBrokenCloud = value; } }
-
-	// Piece counts that PhoneLevel1 passes to the board builders.
+	// Piece counts that PlayGameBoard passes to the board builders.
 	protected int obstacles;
 	protected int requiredTracks;
 	protected int brokenTracks;

@@ -12,7 +12,7 @@ public class Level4 : Level
     private int requiredTracks;
     private int brokenTracks;
     private int fastTracks;
-    private int slowtracks;
+    private int slowTracks;
 
     public Level4()
     {
@@ -26,7 +26,7 @@ public class Level4 : Level
                 requiredTracks = 1;
                 brokenTracks = 3;
                 fastTracks = 4;
-                slowtracks = 1;
+                slowTracks = 1;
                 break;
             case 1://normal
                 difficulty = 1.8f;
@@ -34,7 +34,7 @@ public class Level4 : Level
                 requiredTracks = 2;
                 brokenTracks = 4;
                 fastTracks = 5;
-                slowtracks = 4;
+                slowTracks = 4;
                 break;
             case 2://hard
                 difficulty = 2.0f;
@@ -42,7 +42,7 @@ public class Level4 : Level
                 requiredTracks = 3;
                 brokenTracks = 3;
                 fastTracks = 6;
-                slowtracks = 6;
+                slowTracks = 6;
                 break;
             // Used for any difficulty value outside 0 to 2. It gives the lowest speed multiplier
             // of all the branches.
@@ -52,7 +52,7 @@ public class Level4 : Level
                 requiredTracks = 1;
                 brokenTracks = 3;
                 fastTracks = 2;
-                slowtracks = 1;
+                slowTracks = 1;
                 break;
         }
         

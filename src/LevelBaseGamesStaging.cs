@@ -12,8 +12,8 @@ public class LevelBaseGamesStaging : Level
     private int requiredTracks;
     private int brokenTracks;
     private int fastTracks;
-    private int slowtracks;
-    private int bonustracks;
+    private int slowTracks;
+    private int bonusTracks;
     private int cloudTracks;
 
     public LevelBaseGamesStaging()
@@ -28,8 +28,8 @@ public class LevelBaseGamesStaging : Level
                 requiredTracks = 1;
                 brokenTracks = 3;
                 fastTracks = 4;
-                slowtracks = 1;
-                bonustracks = 1;
+                slowTracks = 1;
+                bonusTracks = 1;
                 cloudTracks = 1;
                 break;
             case 1://normal
@@ -38,8 +38,8 @@ public class LevelBaseGamesStaging : Level
                 requiredTracks = 2;
                 brokenTracks = 4;
                 fastTracks = 5;
-                slowtracks = 4;
-                bonustracks = 1;
+                slowTracks = 4;
+                bonusTracks = 1;
                 cloudTracks = 2;
                 break;
             case 2://hard
@@ -48,8 +48,8 @@ public class LevelBaseGamesStaging : Level
                 requiredTracks = 3;
                 brokenTracks = 3;
                 fastTracks = 6;
-                slowtracks = 6;
-                bonustracks = 1;
+                slowTracks = 6;
+                bonusTracks = 1;
                 cloudTracks = 3;
                 break;
             // Any difficulty outside 0 to 2 lands here. cloudTracks is not assigned in this
@@ -60,8 +60,8 @@ public class LevelBaseGamesStaging : Level
                 requiredTracks = 1;
                 brokenTracks = 3;
                 fastTracks = 2;
-                slowtracks = 1;
-                bonustracks = 1;
+                slowTracks = 1;
+                bonusTracks = 1;
                 break;
         }
         
@@ -89,31 +89,31 @@ public class LevelBaseGamesStaging : Level
             case 4:
                 // Only 8 columns by 20 rows. The board scrolls, so the player never sees the whole
                 // length at once.
-                return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithSlowTrack(slowtracks).WithCheckPoint(1);
+                return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithSlowTrack(slowTracks).WithCheckPoint(1);
             case 5:
                 // Only 4 columns wide, so the same obstacle count fills a far larger share of the
                 // cells than on 8- or 10-wide boards.
-                return (new GameBoardModel()).WithBasicBoard("Long narrow", 4, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithSlowTrack(slowtracks);
+                return (new GameBoardModel()).WithBasicBoard("Long narrow", 4, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithSlowTrack(slowTracks);
             case 6:
-                return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBonusTrack(bonustracks).WithSlowTrack(slowtracks);
+                return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBonusTrack(bonusTracks).WithSlowTrack(slowTracks);
             case 7:
-                return (new GameBoardModel()).WithBasicBoard("10 x10 starter", 10, 10, difficulty, false, false).WithObstacle(obstacles).WithRequiredTrack(requiredTracks).WithSlowTrack(slowtracks);
+                return (new GameBoardModel()).WithBasicBoard("10 x10 starter", 10, 10, difficulty, false, false).WithObstacle(obstacles).WithRequiredTrack(requiredTracks).WithSlowTrack(slowTracks);
             case 8:
                 return (new GameBoardModel()).WithBasicBoard("Long narrow at night with vc", 4, 20, difficulty, true, true).WithObstacleAtNight(obstacles).WithRoadAtNight();
             case 9:
                 return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithFastTrack(fastTracks).WithRequiredTrack(requiredTracks).WithCheckPoint(1);
             case 10:
-                return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithFastTrack(fastTracks).WithBonusTrack(bonustracks).WithSlowTrack(slowtracks);
+                return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithFastTrack(fastTracks).WithBonusTrack(bonusTracks).WithSlowTrack(slowTracks);
             case 11:
-                return (new GameBoardModel()).WithBasicBoard("Long narrow", 4, 20, difficulty, false, true).WithCheckPoint(1).WithBrokenTrack(brokenTracks).WithBonusTrack(bonustracks);
+                return (new GameBoardModel()).WithBasicBoard("Long narrow", 4, 20, difficulty, false, true).WithCheckPoint(1).WithBrokenTrack(brokenTracks).WithBonusTrack(bonusTracks);
             case 12:
                 // The slow-track count is fixed at 1 here whatever the difficulty, unlike the
-                // boards that use slowtracks.
+                // boards that use slowTracks.
                 return (new GameBoardModel()).WithBasicBoard("Long narrow with vc", 4, 20, difficulty, false, true).WithRoad().WithBrokenTrack(brokenTracks).WithFastTrack(fastTracks).WithObstacle(obstacles).WithSlowTrack(1);
             case 13:
                 // The first board with broken clouds. It has no obstacles, so the only hazards are
                 // the clouds and the speed tracks.
-                return (new GameBoardModel()).WithBasicBoard("10 x10 starter", 10, 10, difficulty, false, false).WithFastTrack(fastTracks).WithSlowTrack(slowtracks).WithBrokenClouds(cloudTracks);
+                return (new GameBoardModel()).WithBasicBoard("10 x10 starter", 10, 10, difficulty, false, false).WithFastTrack(fastTracks).WithSlowTrack(slowTracks).WithBrokenClouds(cloudTracks);
             case 14:
                 // Boards 14 onward repeat earlier layouts, some with clouds or checkpoints added.
                 // They are not new shapes.
@@ -121,11 +121,11 @@ public class LevelBaseGamesStaging : Level
             case 15:
                 return (new GameBoardModel()).WithBasicBoard("10 x10 with vc", 10, 10, difficulty, false, false).WithRoad().WithObstacle(obstacles);
             case 16:
-                return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithSlowTrack(slowtracks);
+                return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithSlowTrack(slowTracks);
             case 17:
-                return (new GameBoardModel()).WithBasicBoard("Long narrow", 4, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithSlowTrack(slowtracks).WithBrokenClouds(cloudTracks).WithCheckPoint(1);
+                return (new GameBoardModel()).WithBasicBoard("Long narrow", 4, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithSlowTrack(slowTracks).WithBrokenClouds(cloudTracks).WithCheckPoint(1);
             case 18:
-                return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBonusTrack(bonustracks).WithBrokenClouds(cloudTracks);
+                return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBonusTrack(bonusTracks).WithBrokenClouds(cloudTracks);
             case 19:
                 return (new GameBoardModel()).WithBasicBoard("10 x10 starter", 10, 10, difficulty, false, false).WithObstacle(obstacles).WithRequiredTrack(requiredTracks).WithBrokenClouds(cloudTracks).WithCheckPoint(1);
             case 20:
@@ -133,9 +133,9 @@ public class LevelBaseGamesStaging : Level
             case 21:
                 return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithFastTrack(fastTracks).WithRequiredTrack(requiredTracks).WithCheckPoint(1);
             case 22:
-                return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithFastTrack(fastTracks).WithBonusTrack(bonustracks).WithSlowTrack(slowtracks);
+                return (new GameBoardModel()).WithBasicBoard("StandardScroller", 8, 20, difficulty, false, true).WithObstacle(obstacles).WithBrokenTrack(brokenTracks).WithFastTrack(fastTracks).WithBonusTrack(bonusTracks).WithSlowTrack(slowTracks);
             case 23:
-                return (new GameBoardModel()).WithBasicBoard("Long narrow", 4, 20, difficulty, false, true).WithBrokenTrack(brokenTracks).WithBonusTrack(bonustracks);
+                return (new GameBoardModel()).WithBasicBoard("Long narrow", 4, 20, difficulty, false, true).WithBrokenTrack(brokenTracks).WithBonusTrack(bonusTracks);
             case 24:
                 // Asks for one more required track than the difficulty normally sets. For example,
                 // hard gives 3 + 1 = 4.

@@ -13,13 +13,13 @@ public class PhoneLevel2 : Level
 
         // These values only feed the With... calls below; each case names which one it uses, so
         // changing one retunes every board that passes it.
-        this.mobSpeed = 8;
-        this.speedRedSpeed = 2;
-        this.anotherMobSpeed = 4;
-        this.needSpeed = 5;
-        this.smallSpeed = 2;
-        this.redSpeed = 1;
-        this.stuckSpeed = 2;
+        this.obstacles = 8;
+        this.requiredTracks = 2;
+        this.brokenTracks = 4;
+        this.fastTracks = 5;
+        this.slowTracks = 2;
+        this.bonusTracks = 1;
+        this.cloudTracks = 2;
         // Must match the number of cases 0 to 26 in PlayGameBoard; a larger count would reach the
         // default branch and replay "Game 1".
         this.gameCount = 27;
@@ -43,23 +43,23 @@ public class PhoneLevel2 : Level
         {
             case 0:
                 return new GameBoardModel()
-                    .WithBasicBoard("Game 1", 10, 10,this.boardSpeed);
+                    .WithBasicBoard("Game 1", 10, 10,this.difficulty);
 
 
             case 1:
                 {
                     return new GameBoardModel()
-                        .WithBasicBoard(("Game 2"), 10, 10,this.boardSpeed)
-                        .WithObstacle(this.mobSpeed);
+                        .WithBasicBoard(("Game 2"), 10, 10,this.difficulty)
+                        .WithObstacle(this.obstacles);
                 }
 
 
             case 2:
                 {
                     return new GameBoardModel()
-                            .WithBasicBoard(("Game 3"), 10, 10,this.boardSpeed)
+                            .WithBasicBoard(("Game 3"), 10, 10,this.difficulty)
                             .WithRoad()
-                            .WithObstacle(this.mobSpeed);
+                            .WithObstacle(this.obstacles);
 
                 }
 
@@ -69,8 +69,8 @@ public class PhoneLevel2 : Level
                     // The trailing true is the night flag, and night boards use the AtNight
                     // obstacle and road variants instead of the day ones.
                     return new GameBoardModel()
-                            .WithBasicBoard(("Game 4"), 10, 10, this.boardSpeed,true)
-                            .WithObstacleAtNight(this.mobSpeed)
+                            .WithBasicBoard(("Game 4"), 10, 10, this.difficulty,true)
+                            .WithObstacleAtNight(this.obstacles)
                             .WithRoadAtNight();
                 }
 
@@ -78,10 +78,10 @@ public class PhoneLevel2 : Level
             case 4:
                 {
                     return new GameBoardModel()
-                        .WithBasicBoard(("Game 5"), 8, 20,this.boardSpeed)
-                        .WithObstacle(this.mobSpeed)
-                        .WithBrokenTrack(this.anotherMobSpeed)
-                        .WithSlowTrack(this.smallSpeed)
+                        .WithBasicBoard(("Game 5"), 8, 20,this.difficulty)
+                        .WithObstacle(this.obstacles)
+                        .WithBrokenTrack(this.brokenTracks)
+                        .WithSlowTrack(this.slowTracks)
                         .WithCheckPoint(1);
                 }
 
@@ -89,30 +89,30 @@ public class PhoneLevel2 : Level
             case 5:
                 {
                     return new GameBoardModel()
-                        .WithBasicBoard(("Game 6"), 4, 20,this.boardSpeed)
-                        .WithObstacle(this.mobSpeed)
-                        .WithBrokenTrack(this.anotherMobSpeed)
-                        .WithSlowTrack(this.smallSpeed);
+                        .WithBasicBoard(("Game 6"), 4, 20,this.difficulty)
+                        .WithObstacle(this.obstacles)
+                        .WithBrokenTrack(this.brokenTracks)
+                        .WithSlowTrack(this.slowTracks);
                 }
 
 
             case 6:
                 {
                     return new GameBoardModel()
-                            .WithBasicBoard(("Game 7"), 8, 20,this.boardSpeed)
-                            .WithObstacle(this.mobSpeed)
-                            .WithBonusTrack(this.redSpeed)
-                            .WithSlowTrack(this.smallSpeed);
+                            .WithBasicBoard(("Game 7"), 8, 20,this.difficulty)
+                            .WithObstacle(this.obstacles)
+                            .WithBonusTrack(this.bonusTracks)
+                            .WithSlowTrack(this.slowTracks);
                 }
 
 
             case 7:
                 {
                     return new GameBoardModel()
-                            .WithBasicBoard(("Game 8"), 10, 10,this.boardSpeed)
-                            .WithObstacle(this.mobSpeed)
-                            .WithRequiredTrack(this.speedRedSpeed)
-                            .WithSlowTrack(this.smallSpeed);
+                            .WithBasicBoard(("Game 8"), 10, 10,this.difficulty)
+                            .WithObstacle(this.obstacles)
+                            .WithRequiredTrack(this.requiredTracks)
+                            .WithSlowTrack(this.slowTracks);
                 }
 
 
@@ -120,170 +120,170 @@ public class PhoneLevel2 : Level
                 {
 
                     return new GameBoardModel()
-                           .WithBasicBoard(("Game 9"), 4, 20, this.boardSpeed, true)
-                           .WithObstacleAtNight(this.mobSpeed)
+                           .WithBasicBoard(("Game 9"), 4, 20, this.difficulty, true)
+                           .WithObstacleAtNight(this.obstacles)
                            .WithRoadAtNight();
                 }
 
 
             case 9:
                 return new GameBoardModel()
-                          .WithBasicBoard(("Game 10"), 8, 20,this.boardSpeed)
-                          .WithObstacle(this.mobSpeed)
-                          .WithBrokenTrack(this.anotherMobSpeed)
-                          .WithFastTrack(this.needSpeed)
-                          .WithRequiredTrack(this.speedRedSpeed)
+                          .WithBasicBoard(("Game 10"), 8, 20,this.difficulty)
+                          .WithObstacle(this.obstacles)
+                          .WithBrokenTrack(this.brokenTracks)
+                          .WithFastTrack(this.fastTracks)
+                          .WithRequiredTrack(this.requiredTracks)
                           .WithCheckPoint(1);
 
 
             case 10:
                 return new GameBoardModel()
-                        .WithBasicBoard(("Game 11"), 8, 20,this.boardSpeed)
-                        .WithObstacle(this.mobSpeed)
-                        .WithBrokenTrack(this.anotherMobSpeed)
-                        .WithFastTrack(this.needSpeed)
-                        .WithBonusTrack(this.redSpeed)
-                        .WithSlowTrack(this.smallSpeed);
+                        .WithBasicBoard(("Game 11"), 8, 20,this.difficulty)
+                        .WithObstacle(this.obstacles)
+                        .WithBrokenTrack(this.brokenTracks)
+                        .WithFastTrack(this.fastTracks)
+                        .WithBonusTrack(this.bonusTracks)
+                        .WithSlowTrack(this.slowTracks);
 
 
             case 11:
                 return new GameBoardModel()
-                      .WithBasicBoard(("Game 12"), 4, 20,this.boardSpeed)
+                      .WithBasicBoard(("Game 12"), 4, 20,this.difficulty)
                       .WithCheckPoint(1)
-                      .WithBrokenTrack(this.anotherMobSpeed)
-                      .WithBonusTrack(this.redSpeed);
+                      .WithBrokenTrack(this.brokenTracks)
+                      .WithBonusTrack(this.bonusTracks);
 
 
             case 12:
                 return new GameBoardModel()
-                          .WithBasicBoard(("Game 13"), 4, 20,this.boardSpeed)
+                          .WithBasicBoard(("Game 13"), 4, 20,this.difficulty)
                           .WithRoad()
-                          .WithBrokenTrack(this.anotherMobSpeed)
-                          .WithFastTrack(this.needSpeed)
-                          .WithObstacle(this.mobSpeed)
+                          .WithBrokenTrack(this.brokenTracks)
+                          .WithFastTrack(this.fastTracks)
+                          .WithObstacle(this.obstacles)
                           .WithSlowTrack(1);
 
             case 13:
                 return new GameBoardModel()
-                          .WithBasicBoard(("Game 14"), 10, 10,this.boardSpeed)
-                          .WithFastTrack(this.needSpeed)
-                          .WithSlowTrack(this.smallSpeed)
-                          .WithBrokenClouds(this.stuckSpeed)
+                          .WithBasicBoard(("Game 14"), 10, 10,this.difficulty)
+                          .WithFastTrack(this.fastTracks)
+                          .WithSlowTrack(this.slowTracks)
+                          .WithBrokenClouds(this.cloudTracks)
                           .WithClouds(this.minCloudSpawnTime,this.maxCloudSpawnTime);
 
 
             case 14:
                 return new GameBoardModel()
-                          .WithBasicBoard("Game 15", 10, 10, this.boardSpeed)
-                          .WithObstacle(this.mobSpeed)
+                          .WithBasicBoard("Game 15", 10, 10, this.difficulty)
+                          .WithObstacle(this.obstacles)
                           .WithCheckPoint(1)
                           .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
 
             case 15:
                 return new GameBoardModel()
-                          .WithBasicBoard(("Game 16"), 10, 10,this.boardSpeed)
+                          .WithBasicBoard(("Game 16"), 10, 10,this.difficulty)
                           .WithRoad()
-                          .WithObstacle(this.mobSpeed)
+                          .WithObstacle(this.obstacles)
                           .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
 
             case 16:
                 return new GameBoardModel()
-                          .WithBasicBoard(("Game 17"), 8, 20,this.boardSpeed)
-                          .WithObstacle(this.mobSpeed)
-                          .WithBrokenTrack(this.anotherMobSpeed)
-                          .WithSlowTrack(this.smallSpeed)
+                          .WithBasicBoard(("Game 17"), 8, 20,this.difficulty)
+                          .WithObstacle(this.obstacles)
+                          .WithBrokenTrack(this.brokenTracks)
+                          .WithSlowTrack(this.slowTracks)
                           .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
 
 
             case 17:
                 return new GameBoardModel()
-                          .WithBasicBoard(("Game 18"), 6, 20,this.boardSpeed)
-                          .WithObstacle(this.mobSpeed)
-                          .WithBrokenTrack(this.anotherMobSpeed)
-                          .WithSlowTrack(this.smallSpeed)
-                          .WithBrokenClouds(this.stuckSpeed)
+                          .WithBasicBoard(("Game 18"), 6, 20,this.difficulty)
+                          .WithObstacle(this.obstacles)
+                          .WithBrokenTrack(this.brokenTracks)
+                          .WithSlowTrack(this.slowTracks)
+                          .WithBrokenClouds(this.cloudTracks)
                           .WithCheckPoint(1)
                           .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
 
 
             case 18:
                 return new GameBoardModel()
-                      .WithBasicBoard(("Game 19"), 8, 20,this.boardSpeed)
-                      .WithObstacle(this.mobSpeed)
-                      .WithBonusTrack(this.redSpeed)
-                       .WithBrokenClouds(this.stuckSpeed)
+                      .WithBasicBoard(("Game 19"), 8, 20,this.difficulty)
+                      .WithObstacle(this.obstacles)
+                      .WithBonusTrack(this.bonusTracks)
+                       .WithBrokenClouds(this.cloudTracks)
                       .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
 
             case 19:
                 return new GameBoardModel()
-                          .WithBasicBoard(("Game 20"), 10, 10,this.boardSpeed)
-                          .WithObstacle(this.mobSpeed)
-                          .WithRequiredTrack(this.speedRedSpeed)
-                          .WithBrokenClouds(this.stuckSpeed)
+                          .WithBasicBoard(("Game 20"), 10, 10,this.difficulty)
+                          .WithObstacle(this.obstacles)
+                          .WithRequiredTrack(this.requiredTracks)
+                          .WithBrokenClouds(this.cloudTracks)
                           .WithCheckPoint(1)
                           .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
 
 
             case 20:
                 return new GameBoardModel()
-                          .WithBasicBoard(("Game 21"), 8, 20, this.boardSpeed)
-                          .WithObstacle(this.mobSpeed)
-                          .WithBrokenTrack(this.anotherMobSpeed)
-                          .WithFastTrack(this.needSpeed)
-                          .WithRequiredTrack(this.speedRedSpeed)
+                          .WithBasicBoard(("Game 21"), 8, 20, this.difficulty)
+                          .WithObstacle(this.obstacles)
+                          .WithBrokenTrack(this.brokenTracks)
+                          .WithFastTrack(this.fastTracks)
+                          .WithRequiredTrack(this.requiredTracks)
                           .WithCheckPoint(1)
                           .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
 
 
             case 21:
                 return new GameBoardModel()
-                          .WithBasicBoard(("Game 22"), 8, 20, this.boardSpeed)
-                          .WithObstacle(this.mobSpeed)
-                          .WithBrokenTrack(this.anotherMobSpeed)
-                          .WithFastTrack(this.needSpeed)
-                          .WithBonusTrack(this.redSpeed)
-                          .WithSlowTrack(this.smallSpeed)
+                          .WithBasicBoard(("Game 22"), 8, 20, this.difficulty)
+                          .WithObstacle(this.obstacles)
+                          .WithBrokenTrack(this.brokenTracks)
+                          .WithFastTrack(this.fastTracks)
+                          .WithBonusTrack(this.bonusTracks)
+                          .WithSlowTrack(this.slowTracks)
                           .WithClouds(this.minCloudSpawnTime, this.maxCloudSpawnTime);
 
 
 
             case 22:
                 return new GameBoardModel()
-                          .WithBasicBoard(("Game 23"), 4, 20, this.boardSpeed)
-                          .WithBrokenTrack(this.anotherMobSpeed)
-                          .WithBonusTrack(this.redSpeed);
+                          .WithBasicBoard(("Game 23"), 4, 20, this.difficulty)
+                          .WithBrokenTrack(this.brokenTracks)
+                          .WithBonusTrack(this.bonusTracks);
 
 
 
             case 23:
                 return new GameBoardModel()
-                          .WithBasicBoard(("Game 24"), 10, 10, this.boardSpeed)
-                          .WithRequiredTrack(this.speedRedSpeed+1)
-                          .WithObstacle(this.mobSpeed);
+                          .WithBasicBoard(("Game 24"), 10, 10, this.difficulty)
+                          .WithRequiredTrack(this.requiredTracks+1)
+                          .WithObstacle(this.obstacles);
 
 
 
             case 24:
                 return new GameBoardModel()
-                      .WithBasicBoard(("Game 25"), 4, 20,this.boardSpeed)
-                      .WithBrokenTrack(this.anotherMobSpeed)
-                      .WithFastTrack(this.needSpeed)
+                      .WithBasicBoard(("Game 25"), 4, 20,this.difficulty)
+                      .WithBrokenTrack(this.brokenTracks)
+                      .WithFastTrack(this.fastTracks)
                       .WithRoad()
-                      .WithObstacle(this.mobSpeed)
+                      .WithObstacle(this.obstacles)
                       .WithSlowTrack(1)
                       .WithCheckPoint(1);
 
 
             case 25:
                 return new GameBoardModel()
-                        .WithBasicBoard(("Game 26"), 10, 10, this.boardSpeed, true)
-                        .WithObstacleAtNight(this.mobSpeed);
+                        .WithBasicBoard(("Game 26"), 10, 10, this.difficulty, true)
+                        .WithObstacleAtNight(this.obstacles);
 
 
             case 26:
                 return new GameBoardModel()
-                      .WithBasicBoard(("Game 27"), 4, 20, this.boardSpeed, true)
-                      .WithObstacleAtNight(this.mobSpeed)
+                      .WithBasicBoard(("Game 27"), 4, 20, this.difficulty, true)
+                      .WithObstacleAtNight(this.obstacles)
                       .WithRoadAtNight();
 
 
@@ -291,7 +291,7 @@ public class PhoneLevel2 : Level
             // than failing.
             default:
                 return new GameBoardModel()
-                            .WithBasicBoard("Game 1", 10, 10, this.boardSpeed);
+                            .WithBasicBoard("Game 1", 10, 10, this.difficulty);
         }
     }
 }
