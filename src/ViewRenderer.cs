@@ -103,8 +103,8 @@ public class ViewRenderer : MonoBehaviour
 	{
 		this.statsModel = model;
 		this.DisplayFeedback = true;
-		this.dialogPosX = (float)(Screen.width / 2) - this.dialogWidth / 2f;
-		this.dialogPosY = (float)(Screen.height / 2) - this.dialogHeight / 2f;
+		this.dialogPosX = Screen.width / 2 - this.dialogWidth / 2f;
+		this.dialogPosY = Screen.height / 2 - this.dialogHeight / 2f;
 		this.windowRect = new Rect(this.dialogPosX, this.dialogPosY, this.dialogWidth, this.dialogHeight);
 		// The success or failure image sits at the right of the 700-wide window (x 500 to 700).
 		this.successRect = new Rect(500f, 0f, 200f, 200f);
@@ -297,12 +297,12 @@ public class ViewRenderer : MonoBehaviour
 		try
 		{
 			int i;
-			string text = string.Empty;
+			string nightSuffix = string.Empty;
 			// Adds a "Night" suffix to the track prefab names below, which selects the night
 			// variants.
 			if (model.IsNight)
 			{
-				text = "Night";
+				nightSuffix = "Night";
 			}
 			// Old start, buffer and saved-piece objects are destroyed first so the redraw does not
 			// leave copies behind.
@@ -323,19 +323,17 @@ public class ViewRenderer : MonoBehaviour
 				UnityEngine.Object.Destroy(view.BufferBoardObjectsTop[i]);
 				UnityEngine.Object.Destroy(view.BufferBoardObjectsBottom[i]);
 			}
-			GameObject[] savedPieceBoardObjects = view.SavedPieceBoardObjects;
-			for (i = 0; i < savedPieceBoardObjects.Length; i++)
+			foreach (GameObject savedPiece in view.SavedPieceBoardObjects)
 			{
-				GameObject gameObject = savedPieceBoardObjects[i];
-				if (gameObject != null)
+				if (savedPiece != null)
 				{
-					UnityEngine.Object.Destroy(gameObject);
+					UnityEngine.Object.Destroy(savedPiece);
 				}
 			}
 			if (model.savedPieceModel.SlowPieceCount > 0)
 			{
-				GameObject original = (GameObject)Resources.Load("track_StraightHorizontalUnconnectedSlowSaved");
-				view.SavedPieceBoardObjects[0] = (GameObject)UnityEngine.Object.Instantiate(original, new Vector3((float)model.savedPieceModel.FirstBackingPieceX, (float)model.savedPieceModel.FirstBackingPieceY, 0f), Quaternion.identity);
+				GameObject slowSavedPrefab = (GameObject)Resources.Load("track_StraightHorizontalUnconnectedSlowSaved");
+				view.SavedPieceBoardObjects[0] = (GameObject)UnityEngine.Object.Instantiate(slowSavedPrefab, new Vector3(model.savedPieceModel.FirstBackingPieceX, model.savedPieceModel.FirstBackingPieceY, 0f), Quaternion.identity);
 				if (this.SavedPiecePanel != null)
 				{
 					view.SavedPieceBoardObjects[0].transform.parent = this.SavedPiecePanel.transform;
@@ -343,8 +341,8 @@ public class ViewRenderer : MonoBehaviour
 			}
 			if (model.savedPieceModel.CloudPieceCount > 0)
 			{
-				GameObject original2 = (GameObject)Resources.Load("track_StraightHorizontalUnconnectedBrokenCloudSaved");
-				view.SavedPieceBoardObjects[1] = (GameObject)UnityEngine.Object.Instantiate(original2, new Vector3((float)model.savedPieceModel.SecondBackingPieceX, (float)model.savedPieceModel.SecondBackingPieceY, 0f), Quaternion.identity);
+				GameObject cloudSavedPrefab = (GameObject)Resources.Load("track_StraightHorizontalUnconnectedBrokenCloudSaved");
+				view.SavedPieceBoardObjects[1] = (GameObject)UnityEngine.Object.Instantiate(cloudSavedPrefab, new Vector3(model.savedPieceModel.SecondBackingPieceX, model.savedPieceModel.SecondBackingPieceY, 0f), Quaternion.identity);
 				if (this.SavedPiecePanel != null)
 				{
 					view.SavedPieceBoardObjects[1].transform.parent = this.SavedPiecePanel.transform;
@@ -359,53 +357,49 @@ public class ViewRenderer : MonoBehaviour
 					{
 						if (model.startModel.gamePieces[k, l] != null)
 						{
-							GamePieceModel.statuses status = model.startModel.gamePieces[k, l].Status;
-							if (status == GamePieceModel.statuses.connected)
+							if (model.startModel.gamePieces[k, l].Status == GamePieceModel.statuses.connected)
 							{
-								GameObject original3 = (GameObject)Resources.Load("track_StraightHorizontal" + text);
+								GameObject startPrefab = (GameObject)Resources.Load("track_StraightHorizontal" + nightSuffix);
 								// Start pieces sit left of the board, shifted four tiles (4 *
 								// scale) to the left.
-								view.StartBoardGameObjects[k, l] = (GameObject)UnityEngine.Object.Instantiate(original3, new Vector3((float)k * model.scale - 4f * model.scale, (float)l * model.scale, 0f), Quaternion.identity);
+								view.StartBoardGameObjects[k, l] = (GameObject)UnityEngine.Object.Instantiate(startPrefab, new Vector3(k * model.scale - 4f * model.scale, l * model.scale, 0f), Quaternion.identity);
 								// Only one train is made: the first connected start piece places
 								// it, and later redraws reuse it.
 								if (view.Train == null)
 								{
-									string str = string.Empty;
+									string trainSuffix = string.Empty;
 									if (model.IsNight)
 									{
-										str = " 1";
+										trainSuffix = " 1";
 									}
-									GameObject original4 = (GameObject)Resources.Load("Train" + str);
+									GameObject trainPrefab = (GameObject)Resources.Load("Train" + trainSuffix);
 									// The train goes 1.5 units below its track tile at z 5.
-									view.Train = (GameObject)UnityEngine.Object.Instantiate(original4, new Vector3((float)k * model.scale - 4f * model.scale, (float)l * model.scale - 1.5f, 5f), Quaternion.identity);
-									GameObject gameObject2 = GameObject.Find("wholebackgroundq");
+									view.Train = (GameObject)UnityEngine.Object.Instantiate(trainPrefab, new Vector3(k * model.scale - 4f * model.scale, l * model.scale - 1.5f, 5f), Quaternion.identity);
+									GameObject background = GameObject.Find("wholebackgroundq");
 									// At night the background moves to z -10 and the headlight to
 									// z -0.5, putting them in front of the board; by day the
 									// background goes back to z 1.
 									if (model.IsNight)
 									{
-										Vector3 position = gameObject2.transform.position;
+										Vector3 position = background.transform.position;
 										position.z = -10f;
-										gameObject2.transform.position = position;
-										GameObject gameObject3 = GameObject.FindGameObjectWithTag("Headlight");
-										gameObject3.transform.position = new Vector3(gameObject3.transform.position.x, gameObject3.transform.position.y, -0.5f);
+										background.transform.position = position;
+										GameObject headlight = GameObject.FindGameObjectWithTag("Headlight");
+										headlight.transform.position = new Vector3(headlight.transform.position.x, headlight.transform.position.y, -0.5f);
 									}
 									else
 									{
-										Vector3 position2 = gameObject2.transform.position;
-										position2.z = 1f;
-										gameObject2.transform.position = position2;
+										Vector3 position = background.transform.position;
+										position.z = 1f;
+										background.transform.position = position;
 									}
-									Train componentInChildren = view.Train.GetComponentInChildren<Train>();
-									componentInChildren.tag = "Locomotive";
+									Train locomotive = view.Train.GetComponentInChildren<Train>();
+									locomotive.tag = "Locomotive";
 									// Locomotive and every wagon take the same speed so the train
 									// moves as one.
-									componentInChildren.Speed = model.TrainSpeed;
-									Wagon[] componentsInChildren = view.Train.GetComponentsInChildren<Wagon>();
-									Wagon[] array = componentsInChildren;
-									for (int m = 0; m < array.Length; m++)
+									locomotive.Speed = model.TrainSpeed;
+									foreach (Wagon wagon in view.Train.GetComponentsInChildren<Wagon>())
 									{
-										Wagon wagon = array[m];
 										wagon.Speed = model.TrainSpeed;
 									}
 								}
@@ -413,34 +407,33 @@ public class ViewRenderer : MonoBehaviour
 						}
 					}
 				}
-				for (int n = 0; n < model.endModel.StartBoardWidth; n++)
+				for (int k = 0; k < model.endModel.StartBoardWidth; k++)
 				{
-					for (int num = 0; num < model.endModel.StartBoardHeight; num++)
+					for (int l = 0; l < model.endModel.StartBoardHeight; l++)
 					{
-						UnityEngine.Object.Destroy(view.EndBoardGameObjects[n, num]);
+						UnityEngine.Object.Destroy(view.EndBoardGameObjects[k, l]);
 					}
 				}
 				if (model.endModel.gamePieces[0, 0] == null)
 				{
-					for (int num2 = 0; num2 < model.endModel.StartBoardWidth; num2++)
+					for (int k = 0; k < model.endModel.StartBoardWidth; k++)
 					{
-						for (int num3 = 0; num3 < model.endModel.StartBoardHeight; num3++)
+						for (int l = 0; l < model.endModel.StartBoardHeight; l++)
 						{
-							if (model.endModel.gamePieces[num2, num3] != null)
+							if (model.endModel.gamePieces[k, l] != null)
 							{
-								GamePieceModel.statuses status2 = model.endModel.gamePieces[num2, num3].Status;
-								if (status2 == GamePieceModel.statuses.connected)
+								if (model.endModel.gamePieces[k, l].Status == GamePieceModel.statuses.connected)
 								{
-									GameObject original5 = (GameObject)Resources.Load("track_StraightHorizontalEnd" + text);
+									GameObject endPrefab = (GameObject)Resources.Load("track_StraightHorizontalEnd" + nightSuffix);
 									try
 									{
 										// End pieces sit just right of the board, starting at
 										// BoardWidth * scale.
-										view.EndBoardGameObjects[num2, num3] = (GameObject)UnityEngine.Object.Instantiate(original5, new Vector3((float)num2 * model.scale + (float)model.BoardWidth * model.scale, (float)num3 * model.scale, 0f), Quaternion.identity);
+										view.EndBoardGameObjects[k, l] = (GameObject)UnityEngine.Object.Instantiate(endPrefab, new Vector3(k * model.scale + model.BoardWidth * model.scale, l * model.scale, 0f), Quaternion.identity);
 									}
-									catch (UnityException arg)
+									catch (UnityException ex)
 									{
-										Debug.LogWarning("Could not instantiate trackpiece in viewRenderer " + arg.Message);
+										Debug.LogWarning("Could not instantiate trackpiece in viewRenderer " + ex.Message);
 									}
 								}
 							}
@@ -448,60 +441,60 @@ public class ViewRenderer : MonoBehaviour
 					}
 				}
 			}
-			for (int num4 = 0; num4 < model.BoardWidth; num4++)
+			for (int k = 0; k < model.BoardWidth; k++)
 			{
-				GameObject original6 = (GameObject)Resources.Load("EdgeTile_0");
+				GameObject edgePrefab = (GameObject)Resources.Load("EdgeTile_0");
 				try
 				{
-					view.BufferBoardObjectsBottom[num4] = (GameObject)UnityEngine.Object.Instantiate(original6, new Vector3((float)num4 * model.scale, -1f * model.scale, 0f), Quaternion.identity);
+					view.BufferBoardObjectsBottom[k] = (GameObject)UnityEngine.Object.Instantiate(edgePrefab, new Vector3(k * model.scale, -1f * model.scale, 0f), Quaternion.identity);
 				}
-				catch (UnityException arg2)
+				catch (UnityException ex)
 				{
-					Debug.LogWarning("Could not instantiate buffer tile in viewRenderer " + arg2.Message);
+					Debug.LogWarning("Could not instantiate buffer tile in viewRenderer " + ex.Message);
 				}
 			}
-			for (int num5 = 0; num5 < model.BoardWidth; num5++)
+			for (int k = 0; k < model.BoardWidth; k++)
 			{
-				GameObject original7 = (GameObject)Resources.Load("EdgeTile_0");
+				GameObject edgePrefab = (GameObject)Resources.Load("EdgeTile_0");
 				try
 				{
-					view.BufferBoardObjectsTop[num5] = (GameObject)UnityEngine.Object.Instantiate(original7, new Vector3((float)num5 * model.scale, (float)model.BoardHeight * model.scale, 0f), Quaternion.identity);
+					view.BufferBoardObjectsTop[k] = (GameObject)UnityEngine.Object.Instantiate(edgePrefab, new Vector3(k * model.scale, model.BoardHeight * model.scale, 0f), Quaternion.identity);
 				}
-				catch (UnityException arg3)
+				catch (UnityException ex)
 				{
-					Debug.LogWarning("Could not instantiate buffer tile in viewRenderer " + arg3.Message);
+					Debug.LogWarning("Could not instantiate buffer tile in viewRenderer " + ex.Message);
 				}
 			}
-			for (int num6 = 0; num6 < model.BoardHeight; num6++)
+			for (int k = 0; k < model.BoardHeight; k++)
 			{
-				GameObject original8 = (GameObject)Resources.Load("EdgeTile_0");
+				GameObject edgePrefab = (GameObject)Resources.Load("EdgeTile_0");
 				try
 				{
 					// Left edge tiles are left out on rows where the start area has a piece in
 					// column 0.
-					if (model.startModel.gamePieces[0, num6] == null)
+					if (model.startModel.gamePieces[0, k] == null)
 					{
-						view.BufferBoardObjectsLeft[num6] = (GameObject)UnityEngine.Object.Instantiate(original8, new Vector3(-1f * model.scale, (float)num6 * model.scale, 0f), Quaternion.identity);
+						view.BufferBoardObjectsLeft[k] = (GameObject)UnityEngine.Object.Instantiate(edgePrefab, new Vector3(-1f * model.scale, k * model.scale, 0f), Quaternion.identity);
 					}
 				}
-				catch (UnityException arg4)
+				catch (UnityException ex)
 				{
-					Debug.LogWarning("Could not instantiate buffer tile in viewRenderer " + arg4.Message);
+					Debug.LogWarning("Could not instantiate buffer tile in viewRenderer " + ex.Message);
 				}
 			}
-			for (int num7 = 0; num7 < model.BoardHeight; num7++)
+			for (int k = 0; k < model.BoardHeight; k++)
 			{
-				GameObject original9 = (GameObject)Resources.Load("EdgeTile_0");
+				GameObject edgePrefab = (GameObject)Resources.Load("EdgeTile_0");
 				try
 				{
-					if (model.endModel.gamePieces[0, num7] == null)
+					if (model.endModel.gamePieces[0, k] == null)
 					{
-						view.BufferBoardObjectsRight[num7] = (GameObject)UnityEngine.Object.Instantiate(original9, new Vector3((float)model.BoardWidth * model.scale, (float)num7 * model.scale, 0f), Quaternion.identity);
+						view.BufferBoardObjectsRight[k] = (GameObject)UnityEngine.Object.Instantiate(edgePrefab, new Vector3(model.BoardWidth * model.scale, k * model.scale, 0f), Quaternion.identity);
 					}
 				}
-				catch (UnityException arg5)
+				catch (UnityException ex)
 				{
-					Debug.LogWarning("Could not instantiate buffer tile in viewRenderer " + arg5.Message);
+					Debug.LogWarning("Could not instantiate buffer tile in viewRenderer " + ex.Message);
 				}
 			}
 			// The backing tiles are made once, only while the first backing cell is empty.
@@ -511,14 +504,14 @@ public class ViewRenderer : MonoBehaviour
 				{
 					for (int j = 0; j < model.BoardHeight; j++)
 					{
-						GameObject original10 = (GameObject)Resources.Load("BackTile_0");
+						GameObject backPrefab = (GameObject)Resources.Load("BackTile_0");
 						try
 						{
-							view.BackingGameObjects[i, j] = (GameObject)UnityEngine.Object.Instantiate(original10, new Vector3((float)i * model.scale, (float)j * model.scale, 0f), Quaternion.identity);
+							view.BackingGameObjects[i, j] = (GameObject)UnityEngine.Object.Instantiate(backPrefab, new Vector3(i * model.scale, j * model.scale, 0f), Quaternion.identity);
 						}
-						catch (UnityException arg6)
+						catch (UnityException ex)
 						{
-							Debug.LogWarning("Could not instantiate trackpiece in viewRenderer " + arg6.Message);
+							Debug.LogWarning("Could not instantiate trackpiece in viewRenderer " + ex.Message);
 						}
 					}
 				}
@@ -539,7 +532,7 @@ public class ViewRenderer : MonoBehaviour
 						{
 						case GamePieceModel.statuses.unconnected:
 						{
-							GameObject original11 = (GameObject)Resources.Load(model.GamePieces[i, j].UnconnectedPiecePrefabName);
+							GameObject unconnectedPrefab = (GameObject)Resources.Load(model.GamePieces[i, j].UnconnectedPiecePrefabName);
 							// Horizontal road prefabs are rotated 90 degrees about z.
 							if (model.GamePieces[i, j].UnconnectedPiecePrefabName.Contains("Horizontal") && model.GamePieces[i, j].UnconnectedPiecePrefabName.Contains("road"))
 							{
@@ -547,7 +540,7 @@ public class ViewRenderer : MonoBehaviour
 								{
 									UnityEngine.Object.Destroy(view.MainBoardGameObjects[i, j]);
 								}
-								view.MainBoardGameObjects[i, j] = (GameObject)UnityEngine.Object.Instantiate(original11, new Vector3((float)i * model.scale, (float)j * model.scale, 0f), Quaternion.Euler(new Vector3(0f, 0f, 90f)));
+								view.MainBoardGameObjects[i, j] = (GameObject)UnityEngine.Object.Instantiate(unconnectedPrefab, new Vector3(i * model.scale, j * model.scale, 0f), Quaternion.Euler(new Vector3(0f, 0f, 90f)));
 								model.GamePieces[i, j].Redraw = false;
 								break;
 							}
@@ -555,25 +548,25 @@ public class ViewRenderer : MonoBehaviour
 							{
 								UnityEngine.Object.Destroy(view.MainBoardGameObjects[i, j]);
 							}
-							view.MainBoardGameObjects[i, j] = (GameObject)UnityEngine.Object.Instantiate(original11, new Vector3((float)i * model.scale, (float)j * model.scale, 0f), Quaternion.identity);
+							view.MainBoardGameObjects[i, j] = (GameObject)UnityEngine.Object.Instantiate(unconnectedPrefab, new Vector3(i * model.scale, j * model.scale, 0f), Quaternion.identity);
 							model.GamePieces[i, j].Redraw = false;
 							break;
 						}
 						case GamePieceModel.statuses.connected:
 						{
-							string text2 = " ";
-							string text3 = string.Empty;
+							string existingName = " ";
+							string connectedName = string.Empty;
 							if (view.MainBoardGameObjects[i, j] != null)
 							{
-								text2 = view.MainBoardGameObjects[i, j].name;
+								existingName = view.MainBoardGameObjects[i, j].name;
 								// Unity names a copy "<prefab>(Clone)"; the connected piece is
 								// rebuilt only when that name differs from the existing object's
 								// name.
-								text3 = model.GamePieces[i, j].ConnectedPiecePrefabName + "(Clone)";
+								connectedName = model.GamePieces[i, j].ConnectedPiecePrefabName + "(Clone)";
 							}
-							if (text2 != text3)
+							if (existingName != connectedName)
 							{
-								GameObject original12 = (GameObject)Resources.Load(model.GamePieces[i, j].ConnectedPiecePrefabName);
+								GameObject connectedPrefab = (GameObject)Resources.Load(model.GamePieces[i, j].ConnectedPiecePrefabName);
 								try
 								{
 									if (model.GamePieces[i, j].ConnectedPiecePrefabName.Contains("Horizontal") && model.GamePieces[i, j].ConnectedPiecePrefabName.Contains("road"))
@@ -582,7 +575,7 @@ public class ViewRenderer : MonoBehaviour
 										{
 											UnityEngine.Object.Destroy(view.MainBoardGameObjects[i, j]);
 										}
-										view.MainBoardGameObjects[i, j] = (GameObject)UnityEngine.Object.Instantiate(original12, new Vector3((float)i * model.scale, (float)j * model.scale, 0f), Quaternion.Euler(new Vector3(0f, 0f, 90f)));
+										view.MainBoardGameObjects[i, j] = (GameObject)UnityEngine.Object.Instantiate(connectedPrefab, new Vector3(i * model.scale, j * model.scale, 0f), Quaternion.Euler(new Vector3(0f, 0f, 90f)));
 										model.GamePieces[i, j].Redraw = false;
 									}
 									else
@@ -593,7 +586,7 @@ public class ViewRenderer : MonoBehaviour
 										}
 										try
 										{
-											view.MainBoardGameObjects[i, j] = (GameObject)UnityEngine.Object.Instantiate(original12, new Vector3((float)i * model.scale, (float)j * model.scale, 0f), Quaternion.identity);
+											view.MainBoardGameObjects[i, j] = (GameObject)UnityEngine.Object.Instantiate(connectedPrefab, new Vector3(i * model.scale, j * model.scale, 0f), Quaternion.identity);
 										}
 										catch (ArgumentException ex)
 										{
@@ -602,21 +595,21 @@ public class ViewRenderer : MonoBehaviour
 										model.GamePieces[i, j].Redraw = false;
 									}
 								}
-								catch (UnityException arg7)
+								catch (UnityException ex)
 								{
-									Debug.LogWarning(arg7.Message + " problem with piece " + model.GamePieces[i, j].ConnectedPiecePrefabName);
+									Debug.LogWarning(ex.Message + " problem with piece " + model.GamePieces[i, j].ConnectedPiecePrefabName);
 								}
 							}
 							break;
 						}
 						case GamePieceModel.statuses.covered:
 						{
-							GameObject original13 = (GameObject)Resources.Load(model.GamePieces[i, j].TilePrefabName);
+							GameObject coveredPrefab = (GameObject)Resources.Load(model.GamePieces[i, j].TilePrefabName);
 							if (view.MainBoardGameObjects[i, j] != null)
 							{
 								UnityEngine.Object.Destroy(view.MainBoardGameObjects[i, j]);
 							}
-							view.MainBoardGameObjects[i, j] = (GameObject)UnityEngine.Object.Instantiate(original13, new Vector3((float)i * model.scale, (float)j * model.scale, 0f), Quaternion.identity);
+							view.MainBoardGameObjects[i, j] = (GameObject)UnityEngine.Object.Instantiate(coveredPrefab, new Vector3(i * model.scale, j * model.scale, 0f), Quaternion.identity);
 							model.GamePieces[i, j].Redraw = false;
 							break;
 						}
@@ -625,11 +618,11 @@ public class ViewRenderer : MonoBehaviour
 				}
 			}
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
 			if (ViewRenderer.OnError != null)
 			{
-				ViewRenderer.OnError.Invoke(ex2.Message + " " + ex2.StackTrace);
+				ViewRenderer.OnError.Invoke(ex.Message + " " + ex.StackTrace);
 			}
 		}
 	}
