@@ -28,13 +28,13 @@ public static class BasicBoardExtension
 		startModel.GamePieces = new GamePieceModel[startBoardModelWidth, startBoardModelHeight];
 		// The four cells of the chosen row are pre-connected, giving the player a straight run out
 		// of the start area.
-		startModel.GamePieces [0, pos] = new GamePieceModel (5);
+		startModel.GamePieces [0, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		startModel.GamePieces [0, pos].Status = GamePieceModel.statuses.connected;
-		startModel.GamePieces [1, pos] = new GamePieceModel (5);
+		startModel.GamePieces [1, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		startModel.GamePieces [1, pos].Status = GamePieceModel.statuses.connected;
-		startModel.GamePieces [2, pos] = new GamePieceModel (5);
+		startModel.GamePieces [2, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		startModel.GamePieces [2, pos].Status = GamePieceModel.statuses.connected;
-		startModel.GamePieces [3, pos] = new GamePieceModel (5);
+		startModel.GamePieces [3, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		startModel.GamePieces [3, pos].Status = GamePieceModel.statuses.connected;
 		model.startModel = startModel;
 		model.GameName = name;
@@ -44,13 +44,13 @@ public static class BasicBoardExtension
 		StartBoardModel endModel = new StartBoardModel (startBoardModelWidth, startBoardModelHeight);
 		endModel.EndPoint = pos;
 		endModel.GamePieces = new GamePieceModel[startBoardModelWidth, startBoardModelHeight];
-		endModel.GamePieces [0, pos] = new GamePieceModel (5);
+		endModel.GamePieces [0, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		endModel.GamePieces [0, pos].Status = GamePieceModel.statuses.connected;
-		endModel.GamePieces [1, pos] = new GamePieceModel (5);
+		endModel.GamePieces [1, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		endModel.GamePieces [1, pos].Status = GamePieceModel.statuses.connected;
-		endModel.GamePieces [2, pos] = new GamePieceModel (5);
+		endModel.GamePieces [2, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		endModel.GamePieces [2, pos].Status = GamePieceModel.statuses.connected;
-		endModel.GamePieces [3, pos] = new GamePieceModel (5);
+		endModel.GamePieces [3, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		endModel.GamePieces [3, pos].Status = GamePieceModel.statuses.connected;
 		model.endModel = endModel;
 		for (int x = 0; x < boardWidth; x++) {

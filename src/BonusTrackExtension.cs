@@ -20,7 +20,7 @@ public static class BonusTrackExtension
 
 			} while(!PlacementRules (x, y, model));
 
-			model.AddOrUpdateGamePiece (x, y, new GamePieceModel (15));
+			model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontalBonus));
 			// Placed pieces start unconnected so the player has to link them.
 			model.GamePieces [x, y].Status = GamePieceModel.statuses.unconnected;
 	

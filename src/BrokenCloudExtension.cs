@@ -19,7 +19,7 @@ public static class BrokenCloudExtension
 				y = UnityEngine.Random.Range (0, model.BoardHeight - 1);
 			} while(!PlacementRules (x, y, model));
 
-			model.AddOrUpdateGamePiece (x, y, new GamePieceModel (39));
+			model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontalBrokenCloud));
 		}
 
 		return model;

@@ -23,15 +23,15 @@ public static class BrokenTrackExtension
 			int r = UnityEngine.Random.Range (0, 3);
 			switch (r) {
 			case 0:
-				model.AddOrUpdateGamePiece (x, y, new GamePieceModel (14));
+				model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontalBroken));
 				break;
 
 			case 1:
-				model.AddOrUpdateGamePiece (x, y, new GamePieceModel (27));
+				model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.bottomLeftBroken));
 				break;
 
 			case 2:
-				model.AddOrUpdateGamePiece (x, y, new GamePieceModel (28));
+				model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.bottomRightBroken));
 				break;
 			}
 			

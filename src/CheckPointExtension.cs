@@ -17,7 +17,7 @@ public static class CheckPointExtension
 				x = UnityEngine.Random.Range (0, model.BoardWidth - 1);
 				y = UnityEngine.Random.Range (0, model.BoardHeight - 1);
 			} while(!PlacementRules (x, y, model));
-			model.AddOrUpdateGamePiece (x, y, new GamePieceModel (26));
+			model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontalCheckPoint));
 			// Checkpoints start unconnected and have to be linked by the player.
 			model.GamePieces [x, y].Status = GamePieceModel.statuses.unconnected;
 			

@@ -23,15 +23,15 @@ public static class FastTrackExtension
 			int r = UnityEngine.Random.Range (0, 3);
 			switch (r) {
 			case 0:
-				model.AddOrUpdateGamePiece (x, y, new GamePieceModel (13));
+				model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontalFast));
 				break;
 
 			case 1:
-				model.AddOrUpdateGamePiece (x, y, new GamePieceModel (29));
+				model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.topLeftFast));
 				break;
 
 			case 2:
-				model.AddOrUpdateGamePiece (x, y, new GamePieceModel (30));
+				model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.topRightFast));
 				break;
 			}
 			

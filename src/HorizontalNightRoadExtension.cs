@@ -17,15 +17,15 @@ public static class HorizontalNightRoadExtension
 		// of the road row.
 		GenerateStartPiece (roadPos, orientTop, model);
 		// The two end cells are type 36 and the cells between them are type 37.
-		model.AddOrUpdateGamePiece (0, roadPos, new GamePieceModel (36));
+		model.AddOrUpdateGamePiece (0, roadPos, new GamePieceModel ((int)GameBoardModel.BoardPieces.roadNightHorizontalTrafficGenerator));
 		model.GamePieces [0, roadPos].Status = GamePieceModel.statuses.unconnected;
 
 		for (int i = 1; i < model.BoardWidth - 1; i++) {
-			model.AddOrUpdateGamePiece (i, roadPos, new GamePieceModel (37));
+			model.AddOrUpdateGamePiece (i, roadPos, new GamePieceModel ((int)GameBoardModel.BoardPieces.roadNightHorizontal));
 			model.GamePieces [i, roadPos].Status = GamePieceModel.statuses.unconnected;
 		}
 
-		model.AddOrUpdateGamePiece (model.BoardWidth - 1, roadPos, new GamePieceModel (36));
+		model.AddOrUpdateGamePiece (model.BoardWidth - 1, roadPos, new GamePieceModel ((int)GameBoardModel.BoardPieces.roadNightHorizontalTrafficGenerator));
 		model.GamePieces [model.BoardWidth - 1, roadPos].Status = GamePieceModel.statuses.unconnected;
 		int x = 0;
 		int failCount = 1;
@@ -36,7 +36,7 @@ public static class HorizontalNightRoadExtension
 			failCount++;
 		} while(!PlacementRules (0, x, model) && failCount < 50);
 		//Differing way of getting a corner, don't know why didn't work like it does on other road extensions
-		model.AddOrUpdateGamePiece (x, roadPos, new GamePieceModel (38));
+		model.AddOrUpdateGamePiece (x, roadPos, new GamePieceModel ((int)GameBoardModel.BoardPieces.roadCrossingNightHorizontal));
 		// The type 38 corner goes at column x on the road row.
 		model.GamePieces [x, roadPos].Status = GamePieceModel.statuses.unconnected;
 
@@ -90,13 +90,13 @@ public static class HorizontalNightRoadExtension
 		// The array is allocated with the main board's width, not 4, so it is wider than the
 		// declared start board.
 		model.GamePieces = new GamePieceModel[startBoardWidth, startBoardHeight];
-		model.GamePieces [0, pos] = new GamePieceModel (5);
+		model.GamePieces [0, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [0, pos].Status = GamePieceModel.statuses.connected;
-		model.GamePieces [1, pos] = new GamePieceModel (5);
+		model.GamePieces [1, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [1, pos].Status = GamePieceModel.statuses.connected;
-		model.GamePieces [2, pos] = new GamePieceModel (5);
+		model.GamePieces [2, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [2, pos].Status = GamePieceModel.statuses.connected;
-		model.GamePieces [3, pos] = new GamePieceModel (5);
+		model.GamePieces [3, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [3, pos].Status = GamePieceModel.statuses.connected;
 
 		return model;
@@ -111,13 +111,13 @@ public static class HorizontalNightRoadExtension
 		int pos = endPos;
 		model.EndPoint = pos;
 		model.GamePieces = new GamePieceModel[startBoardWidth, startBoardHeight];
-		model.GamePieces [0, pos] = new GamePieceModel (5);
+		model.GamePieces [0, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [0, pos].Status = GamePieceModel.statuses.connected;
-		model.GamePieces [1, pos] = new GamePieceModel (5);
+		model.GamePieces [1, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [1, pos].Status = GamePieceModel.statuses.connected;
-		model.GamePieces [2, pos] = new GamePieceModel (5);
+		model.GamePieces [2, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [2, pos].Status = GamePieceModel.statuses.connected;
-		model.GamePieces [3, pos] = new GamePieceModel (5);
+		model.GamePieces [3, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [3, pos].Status = GamePieceModel.statuses.connected;
 
 		return model;

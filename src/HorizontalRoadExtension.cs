@@ -15,14 +15,14 @@ public static class HorizontalRoadExtension
 		int orientTop = UnityEngine.Random.Range (0, 2);
 		GenerateStartPiece (roadPos, orientTop, model);
 		// The two end cells are type 17 and the cells between them are type 18.
-		model.AddOrUpdateGamePiece (0, roadPos, new GamePieceModel (17));
+		model.AddOrUpdateGamePiece (0, roadPos, new GamePieceModel ((int)GameBoardModel.BoardPieces.roadHorizontalTrafficGenerator));
 		model.GamePieces [0, roadPos].Status = GamePieceModel.statuses.unconnected;
 
 		for (int i = 1; i < model.BoardWidth - 1; i++) {
-			model.AddOrUpdateGamePiece (i, roadPos, new GamePieceModel (18));
+			model.AddOrUpdateGamePiece (i, roadPos, new GamePieceModel ((int)GameBoardModel.BoardPieces.roadHorizontal));
 			model.GamePieces [i, roadPos].Status = GamePieceModel.statuses.unconnected;
 		}
-		model.AddOrUpdateGamePiece (model.BoardWidth - 1, roadPos, new GamePieceModel (17));
+		model.AddOrUpdateGamePiece (model.BoardWidth - 1, roadPos, new GamePieceModel ((int)GameBoardModel.BoardPieces.roadHorizontalTrafficGenerator));
 		model.GamePieces [model.BoardWidth - 1, roadPos].Status = GamePieceModel.statuses.unconnected;
 		int x = 0;
 		int failCount = 1;
@@ -35,7 +35,7 @@ public static class HorizontalRoadExtension
 		} while(!PlacementRules (0, x, model) && failCount < 50);
 
 		//Differing way of getting a corner, don't know why didn't work like it does on other road extensions
-		model.AddOrUpdateGamePiece (x, roadPos, new GamePieceModel (19));
+		model.AddOrUpdateGamePiece (x, roadPos, new GamePieceModel ((int)GameBoardModel.BoardPieces.roadCrossingHorizontal));
 		// The type 19 corner is written at column x on the road row.
 		model.GamePieces [x, roadPos].Status = GamePieceModel.statuses.unconnected;
 
@@ -84,13 +84,13 @@ public static class HorizontalRoadExtension
 		model.StartPoint = startPos;
 		int pos = startPos;
 		model.GamePieces = new GamePieceModel[startBoardWidth, startBoardHeight];
-		model.GamePieces [0, pos] = new GamePieceModel (5);
+		model.GamePieces [0, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [0, pos].Status = GamePieceModel.statuses.connected;
-		model.GamePieces [1, pos] = new GamePieceModel (5);
+		model.GamePieces [1, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [1, pos].Status = GamePieceModel.statuses.connected;
-		model.GamePieces [2, pos] = new GamePieceModel (5);
+		model.GamePieces [2, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [2, pos].Status = GamePieceModel.statuses.connected;
-		model.GamePieces [3, pos] = new GamePieceModel (5);
+		model.GamePieces [3, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [3, pos].Status = GamePieceModel.statuses.connected;
 
 		return model;
@@ -105,13 +105,13 @@ public static class HorizontalRoadExtension
 		int pos = endPos;
 		model.EndPoint = pos;
 		model.GamePieces = new GamePieceModel[startBoardWidth, startBoardHeight];
-		model.GamePieces [0, pos] = new GamePieceModel (5);
+		model.GamePieces [0, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [0, pos].Status = GamePieceModel.statuses.connected;
-		model.GamePieces [1, pos] = new GamePieceModel (5);
+		model.GamePieces [1, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [1, pos].Status = GamePieceModel.statuses.connected;
-		model.GamePieces [2, pos] = new GamePieceModel (5);
+		model.GamePieces [2, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [2, pos].Status = GamePieceModel.statuses.connected;
-		model.GamePieces [3, pos] = new GamePieceModel (5);
+		model.GamePieces [3, pos] = new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontal);
 		model.GamePieces [3, pos].Status = GamePieceModel.statuses.connected;
 
 		return model;

@@ -20,9 +20,9 @@ public static class NightObstacleExtesntion
 			// Range(1, 3) gives 1 or 2, an even split between the two types.
 			int r = UnityEngine.Random.Range (1, 3);
 			if (r == 1) {
-				model.AddOrUpdateGamePiece (x, y, new GamePieceModel (31));//Normal Obstacle
+				model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.obstacleNight));//Normal Obstacle
 			} else {
-				model.AddOrUpdateGamePiece (x, y, new GamePieceModel (32));//16 Piece Force Obstacle
+				model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.obstacle2Night));//16 Piece Force Obstacle
 			}
 		}
 

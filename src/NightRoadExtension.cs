@@ -12,13 +12,13 @@ public static class NightRoadExtension
 		int roadPos = model.BoardWidth / 2;
 		// The end cells at rows 0 and BoardHeight - 1 are type 33, and the cells between them are
 		// type 34.
-		model.AddOrUpdateGamePiece (roadPos, 0, new GamePieceModel (33));
+		model.AddOrUpdateGamePiece (roadPos, 0, new GamePieceModel ((int)GameBoardModel.BoardPieces.roadNightVerticalTrafficGenerator));
 		model.GamePieces [roadPos, 0].Status = GamePieceModel.statuses.unconnected;
 		for (int i = 1; i < model.BoardHeight - 1; i++) {
-			model.AddOrUpdateGamePiece (roadPos, i, new GamePieceModel (34));
+			model.AddOrUpdateGamePiece (roadPos, i, new GamePieceModel ((int)GameBoardModel.BoardPieces.roadNightVertical));
 			model.GamePieces [roadPos, i].Status = GamePieceModel.statuses.unconnected;
 		}
-		model.AddOrUpdateGamePiece (roadPos, model.BoardHeight - 1, new GamePieceModel (33));
+		model.AddOrUpdateGamePiece (roadPos, model.BoardHeight - 1, new GamePieceModel ((int)GameBoardModel.BoardPieces.roadNightVerticalTrafficGenerator));
 		model.GamePieces [roadPos, model.BoardHeight - 1].Status = GamePieceModel.statuses.unconnected;
 		int x = 0;
 		// Retries without limit until the row is not the first or last, so BoardHeight must be at
@@ -27,7 +27,7 @@ public static class NightRoadExtension
 			
 			x = UnityEngine.Random.Range (0, model.BoardHeight);
 		} while(!PlacementRules (0, x, model));
-		model.AddOrUpdateGamePiece (roadPos, x, new GamePieceModel (35));
+		model.AddOrUpdateGamePiece (roadPos, x, new GamePieceModel ((int)GameBoardModel.BoardPieces.roadCrossingNightVertical));
 		model.GamePieces [roadPos, x].Status = GamePieceModel.statuses.unconnected;
 
 		return model;

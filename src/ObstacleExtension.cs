@@ -22,9 +22,9 @@ public static class ObstacleExtension
 		
 			int r = UnityEngine.Random.Range (1, 3);
 			if (r == 1) {
-				model.AddOrUpdateGamePiece (x, y, new GamePieceModel (6));//Normal Obstacle
+				model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.obstacle));//Normal Obstacle
 			} else {
-				model.AddOrUpdateGamePiece (x, y, new GamePieceModel (7));//16 Piece Force Obstacle
+				model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.obstacle2));//16 Piece Force Obstacle
 			}
 		}
 		

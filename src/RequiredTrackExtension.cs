@@ -16,7 +16,7 @@ public static class RequiredTrackExtension
 				y = UnityEngine.Random.Range (0, model.BoardHeight - 1);
 
 			} while(!PlacementRules (x, y, model));
-			model.AddOrUpdateGamePiece (x, y, new GamePieceModel (16));
+			model.AddOrUpdateGamePiece (x, y, new GamePieceModel ((int)GameBoardModel.BoardPieces.straightHorizontalRequired));
 			model.GamePieces [x, y].Status = GamePieceModel.statuses.unconnected;
 			// This is set to the full count on every pass, so the final value always equals
 			// pieceCount, and stays unchanged when pieceCount is 0.

@@ -22,7 +22,7 @@ public static class SlowTrackExtension
 			} while (!PlacementRules(randomValue, randomValue02, model));
 			// A cell already turned into type 9 fails the final type check, so no cell is picked
 			// twice.
-			model.AddOrUpdateGamePiece(randomValue, randomValue02, new GamePieceModel(9));
+			model.AddOrUpdateGamePiece(randomValue, randomValue02, new GamePieceModel((int)GameBoardModel.BoardPieces.straightHorizontalSlow));
 		}
 
 		return model;
@@ -47,27 +47,27 @@ public static class SlowTrackExtension
 		// - 1.
 		if (x != 0 && x != model.BoardWidth) // don't connect to road
 		{
-			if (model.GamePieces[x + 1, y].PieceType == 16)
+			if (model.GamePieces[x + 1, y].PieceType == (int)GameBoardModel.BoardPieces.straightHorizontalRequired)
 				return false;
-			if (model.GamePieces[x - 1, y].PieceType == 16)
+			if (model.GamePieces[x - 1, y].PieceType == (int)GameBoardModel.BoardPieces.straightHorizontalRequired)
 				return false;
-			if (model.GamePieces[x + 1, y].PieceType == 11)
+			if (model.GamePieces[x + 1, y].PieceType == (int)GameBoardModel.BoardPieces.roadCrossingVertical)
 				return false;
-			if (model.GamePieces[x - 1, y].PieceType == 11)
+			if (model.GamePieces[x - 1, y].PieceType == (int)GameBoardModel.BoardPieces.roadCrossingVertical)
 				return false;
-			if (model.GamePieces[x + 1, y].PieceType == 10)
+			if (model.GamePieces[x + 1, y].PieceType == (int)GameBoardModel.BoardPieces.roadVertical)
 				return false;
-			if (model.GamePieces[x - 1, y].PieceType == 10)
+			if (model.GamePieces[x - 1, y].PieceType == (int)GameBoardModel.BoardPieces.roadVertical)
 				return false;
-			if (model.GamePieces[x, y].PieceType == 10)
+			if (model.GamePieces[x, y].PieceType == (int)GameBoardModel.BoardPieces.roadVertical)
 				return false;
-			if (model.GamePieces[x, y].PieceType == 11)
+			if (model.GamePieces[x, y].PieceType == (int)GameBoardModel.BoardPieces.roadCrossingVertical)
 				return false;
 		}
 
-		if (model.GamePieces[x, y].PieceType == 2 || model.GamePieces[x, y].PieceType == 3
-			|| model.GamePieces[x, y].PieceType == 5 || model.GamePieces[x, y].PieceType == 4
-			|| model.GamePieces[x, y].PieceType == 0 || model.GamePieces[x, y].PieceType == 1)
+		if (model.GamePieces[x, y].PieceType == (int)GameBoardModel.BoardPieces.bottomLeft || model.GamePieces[x, y].PieceType == (int)GameBoardModel.BoardPieces.bottomRight
+			|| model.GamePieces[x, y].PieceType == (int)GameBoardModel.BoardPieces.straightHorizontal || model.GamePieces[x, y].PieceType == (int)GameBoardModel.BoardPieces.straightVertical
+			|| model.GamePieces[x, y].PieceType == (int)GameBoardModel.BoardPieces.topLeft || model.GamePieces[x, y].PieceType == (int)GameBoardModel.BoardPieces.topRight)
 			return true; // Found an unconnected track.
 		else
 			return false;
