@@ -9,8 +9,8 @@ public class Countdown : MonoBehaviour
 	
 	int time;
 	
-	int a = 0;
-	float x = 0;
+	int seconds = 0;
+	float elapsed = 0;
 	public bool count;
 	
 	public string timeDisp;
@@ -32,7 +32,7 @@ public class Countdown : MonoBehaviour
 
 	public void Enable()
 	{
-		x = 0;
+		elapsed = 0;
 		text.enabled = true;
 
 		time = 4;
@@ -63,12 +63,12 @@ public class Countdown : MonoBehaviour
 		{
 			timeDisp = time.ToString();
 			text.text = timeDisp;
-			x = x + Time.deltaTime;
-			// Truncates elapsed time, e.g. 2.7 seconds gives a = 2, which shows "2".
-			a = (int)x;
-			Beep(a);
-			print(a);
-			switch (a) 
+			elapsed = elapsed + Time.deltaTime;
+			// Truncates elapsed time, e.g. 2.7 seconds gives seconds = 2, which shows "2".
+			seconds = (int)elapsed;
+			Beep(seconds);
+			print(seconds);
+			switch (seconds) 
 			{				
 				case 0:
 					text.text = "4";

@@ -22,8 +22,8 @@ public class GUIStaging : MonoBehaviour
 
 	private void Start()
 	{
-		this.dialogPosX = (float)(Screen.width / 2) - this.dialogWidth / 2f;
-		this.dialogPosY = (float)(Screen.height / 2) - this.dialogHeight / 2f;
+		this.dialogPosX = Screen.width / 2 - this.dialogWidth / 2f;
+		this.dialogPosY = Screen.height / 2 - this.dialogHeight / 2f;
 		this.windowRect = new Rect(this.dialogPosX, this.dialogPosY, this.dialogWidth, this.dialogHeight);
 		base.StartCoroutine(this.Blink());
 	}

@@ -132,7 +132,7 @@ public class GameBoardModel {
     {
         get 
         {
-            int contador = 0;
+            int count = 0;
 
             for (int i = 0; i < boardWidth; i++)
             {
@@ -140,11 +140,11 @@ public class GameBoardModel {
                 {
                     if (gamePieces[i, j].IsValid)
                     {
-                        contador = contador + 1;
+                        count = count + 1;
                     }
                 }
             }
-            return contador; 
+            return count; 
             
         }
     }

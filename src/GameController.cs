@@ -42,7 +42,7 @@ public class GameController : MonoBehaviour {
     public delegate void Error(string stackTrace);
 
     public static event Failure OnFailure;
-    public static event Failure OnSuccess;
+    public static event Success OnSuccess;
     public static event Error OnError;
    
     private void Start()

@@ -29,8 +29,8 @@ public class GameLaunchViewRenderer : MonoBehaviour
 		this.DisplayLoadOrSave = true;
 		// Centres the fixed 700x500 dialog; Screen.width / 2 is integer division, so on an odd
 		// width (1281) the left edge is 640 - 350 = 290.
-		this.dialogPosX = (float)(Screen.width / 2) - this.dialogWidth / 2f;
-		this.dialogPosY = (float)(Screen.height / 2) - this.dialogHeight / 2f;
+		this.dialogPosX = Screen.width / 2 - this.dialogWidth / 2f;
+		this.dialogPosY = Screen.height / 2 - this.dialogHeight / 2f;
 		this.windowRect = new Rect(this.dialogPosX, this.dialogPosY, this.dialogWidth, this.dialogHeight);
 	}
 
@@ -135,16 +135,16 @@ public class GameLaunchViewRenderer : MonoBehaviour
 		if (GUI.Button(new Rect(350f, 250f, 250f, 100f), "Load Game"))
 		{
 			Debug.Log("Load Game");
-			GameStatisticsModel instance2 = GameStatisticsModel.Instance;
-			instance2.Load();
-			instance2.LoadHiScore();
+			GameStatisticsModel instance = GameStatisticsModel.Instance;
+			instance.Load();
+			instance.LoadHiScore();
 			// A zero hi score is treated as no usable save, so the stats are reset to defaults
 			// before saving.
-			if (instance2.HiScore == 0)
+			if (instance.HiScore == 0)
 			{
-				instance2.Initialise();
+				instance.Initialise();
 			}
-			instance2.Save();
+			instance.Save();
 			Application.LoadLevel("GameBoardStaging");
 		}
 	}

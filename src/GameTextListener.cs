@@ -18,7 +18,6 @@ public class GameTextListener : MonoBehaviour
 		newGame++;
 		// Needs a Text component on the same object; without one the cast gives null and setting
 		// text throws.
-		Component component = base.GetComponent("Text");
-		(component as Text).text = "Game: " + newGame.ToString();
+		(base.GetComponent("Text") as Text).text = "Game: " + newGame.ToString();
 	}
 }

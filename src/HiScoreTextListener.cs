@@ -18,7 +18,6 @@ public class HiScoreTextListener : MonoBehaviour
 	/// </summary>
 	private void HandleOnHiScoreChanged(int newScore)
 	{
-		Component component = base.GetComponent("Text");
-		(component as Text).text = "Hi Score: " + newScore.ToString();
+		(base.GetComponent("Text") as Text).text = "Hi Score: " + newScore.ToString();
 	}
 }

@@ -11,8 +11,7 @@ public class LevelTextListener : MonoBehaviour
 	{
 		// Levels arrive zero-based and are shown one-based, so 0 displays as "Level: 1".
 		newLevel++;
-		Component component = base.GetComponent("Text");
-		(component as Text).text = "Level: " + newLevel.ToString();
+		(base.GetComponent("Text") as Text).text = "Level: " + newLevel.ToString();
 	}
 
 	private void OnDisable()

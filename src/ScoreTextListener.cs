@@ -19,8 +19,7 @@ public class ScoreTextListener : MonoBehaviour
     private void HandleOnScoreChanged(int newScore)
     {
         // Fetches the UI Text by type name on every score change.
-        Component textComponent = GetComponent("Text");
-        (textComponent as Text).text = "Score: " + newScore.ToString();
+        (GetComponent("Text") as Text).text = "Score: " + newScore.ToString();
     }
 
 }

@@ -37,7 +37,7 @@ public class ScreenSizeChanged : MonoBehaviour
 
 			bool isPhone = false;
 			//this is the calculation to see if it's a phone or a tablet - basic trigonometry - pythagorean theorem
-			float screenSize = Mathf.Sqrt((float)((Screen.width * Screen.width) + (Screen.height * Screen.height)));
+			float screenSize = Mathf.Sqrt((Screen.width * Screen.width) + (Screen.height * Screen.height));
 			// A zero dpi gives infinity, which is not below 7, so it counts as not a phone.
 			screenSize /= Screen.dpi;
 

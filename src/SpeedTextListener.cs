@@ -13,27 +13,25 @@ public class SpeedTextListener : MonoBehaviour
     private void OnEnable()
     {
         Train.OnChangeSpeed += new Train.SpeedChange(HandleOnChangeSpeed);
-        Wagon.OnChangeSpeed += new Wagon.SpeedChange(HandleOnChangeSpeed1);
+        Wagon.OnChangeSpeed += new Wagon.SpeedChange(HandleOnWagonChangeSpeed);
     }
 
-    private void HandleOnChangeSpeed1(float speed)
+    private void HandleOnWagonChangeSpeed(float speed)
     {
-        Component textComponent = GetComponent("GUIText");
         wagonSpeed = speed;
-        (textComponent as GUIText).text = "Loco speed: " + locoSpeed + " Wagon Speed: " + wagonSpeed;
+        (GetComponent("GUIText") as GUIText).text = "Loco speed: " + locoSpeed + " Wagon Speed: " + wagonSpeed;
     }
 
     private void HandleOnChangeSpeed(float speed)
     {
-        Component textComponent = GetComponent("GUIText");
         locoSpeed = speed;
-        (textComponent as GUIText).text = "Loco speed: " + locoSpeed + " Wagon Speed: " + wagonSpeed;
+        (GetComponent("GUIText") as GUIText).text = "Loco speed: " + locoSpeed + " Wagon Speed: " + wagonSpeed;
     }
 
     private void OnDisable()
     {
         Train.OnChangeSpeed -= new Train.SpeedChange(HandleOnChangeSpeed);
-        Wagon.OnChangeSpeed -= new Wagon.SpeedChange(HandleOnChangeSpeed1);
+        Wagon.OnChangeSpeed -= new Wagon.SpeedChange(HandleOnWagonChangeSpeed);
     }
 
 }

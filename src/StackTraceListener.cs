@@ -16,20 +16,17 @@ public class StackTraceListener : MonoBehaviour
 
     private void View_OnError(string stackTrace)
     {
-        Component textComponent = GetComponent("Text");
-        (textComponent as Text).text = "Score: " + stackTrace.ToString();
+        (GetComponent("Text") as Text).text = "Score: " + stackTrace.ToString();
     }
 
     private void ViewRenderer_OnError(string stackTrace)
     {
-        Component textComponent = GetComponent("Text");
-        (textComponent as Text).text = "Score: " + stackTrace.ToString();
+        (GetComponent("Text") as Text).text = "Score: " + stackTrace.ToString();
     }
 
     private void GameController_OnError(string stackTrace)
     {
-        Component textComponent = GetComponent("Text");
-        (textComponent as Text).text = "Score: " + stackTrace.ToString();
+        (GetComponent("Text") as Text).text = "Score: " + stackTrace.ToString();
     }
 
     private void OnDisable()
