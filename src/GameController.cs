@@ -323,19 +323,19 @@ public class GameController : MonoBehaviour {
             // game.
             switch (statsModel.Difficulty)
             {
-                case 0: //easy
+                case (int)GameStatisticsModel.GameDifficulty.easy:
                     {
                         this.statsModel.GameScore = 20;
                     }
                     break;
 
-                case 1: //medium
+                case (int)GameStatisticsModel.GameDifficulty.normal:
                     {
                         this.statsModel.GameScore = 50;
                     }
                     break;
 
-                case 2: //hard
+                case (int)GameStatisticsModel.GameDifficulty.difficult:
                     {
                         this.statsModel.GameScore = 100;
                     }

@@ -97,7 +97,7 @@ public class GameLaunchViewRenderer : MonoBehaviour
 			Debug.Log("Selected Easy");
 			// Difficulty 0, 1 and 2 also select the per-bonus multiplier (20, 50, 100) in
 			// ViewRenderer.
-			instance.Difficulty = 0;
+			instance.Difficulty = (int)GameStatisticsModel.GameDifficulty.easy;
 			// Saved before the scene load so the board scene reads the chosen difficulty.
 			instance.Save();
 			Application.LoadLevel("GameBoardStaging");
@@ -105,14 +105,14 @@ public class GameLaunchViewRenderer : MonoBehaviour
 		if (GUI.Button(new Rect(390f, 210f, 200f, 100f), "Normal"))
 		{
 			Debug.Log("Selected Normal");
-			instance.Difficulty = 1;
+			instance.Difficulty = (int)GameStatisticsModel.GameDifficulty.normal;
 			instance.Save();
 			Application.LoadLevel("GameBoardStaging");
 		}
 		if (GUI.Button(new Rect(390f, 310f, 200f, 100f), "Hard"))
 		{
 			Debug.Log("Selected Hard");
-			instance.Difficulty = 2;
+			instance.Difficulty = (int)GameStatisticsModel.GameDifficulty.difficult;
 			instance.Save();
 			Application.LoadLevel("GameBoardStaging");
 		}

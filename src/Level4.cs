@@ -20,7 +20,7 @@ public class Level4 : Level
         // instance, so a new level object is needed to pick it up.
         switch(GameStatisticsModel.Instance.Difficulty)
         {
-            case 0: //easy
+            case (int)GameStatisticsModel.GameDifficulty.easy:
                 difficulty = 1.2f;
                 obstacles = 5;
                 requiredTracks = 1;
@@ -28,7 +28,7 @@ public class Level4 : Level
                 fastTracks = 4;
                 slowTracks = 1;
                 break;
-            case 1://normal
+            case (int)GameStatisticsModel.GameDifficulty.normal:
                 difficulty = 1.8f;
                 obstacles = 8;
                 requiredTracks = 2;
@@ -36,7 +36,7 @@ public class Level4 : Level
                 fastTracks = 5;
                 slowTracks = 4;
                 break;
-            case 2://hard
+            case (int)GameStatisticsModel.GameDifficulty.difficult:
                 difficulty = 2.0f;
                 obstacles = 10;
                 requiredTracks = 3;

@@ -22,7 +22,7 @@ public class LevelBaseGamesStaging : Level
         // even if the setting changes afterwards.
         switch(GameStatisticsModel.Instance.Difficulty)
         {
-            case 0: //easy
+            case (int)GameStatisticsModel.GameDifficulty.easy:
                 difficulty = 1.2f;
                 obstacles = 5;
                 requiredTracks = 1;
@@ -32,7 +32,7 @@ public class LevelBaseGamesStaging : Level
                 bonusTracks = 1;
                 cloudTracks = 1;
                 break;
-            case 1://normal
+            case (int)GameStatisticsModel.GameDifficulty.normal:
                 difficulty = 1.8f;
                 obstacles = 8;
                 requiredTracks = 2;
@@ -42,7 +42,7 @@ public class LevelBaseGamesStaging : Level
                 bonusTracks = 1;
                 cloudTracks = 2;
                 break;
-            case 2://hard
+            case (int)GameStatisticsModel.GameDifficulty.difficult:
                 difficulty = 2.0f;
                 obstacles = 10;
                 requiredTracks = 3;

@@ -204,13 +204,13 @@ public class ViewRenderer : MonoBehaviour
 		int bonus;
 		switch (this.statsModel.Difficulty)
 		{
-		case 0:
+		case (int)GameStatisticsModel.GameDifficulty.easy:
 			bonus = 20;
 			break;
-		case 1:
+		case (int)GameStatisticsModel.GameDifficulty.normal:
 			bonus = 50;
 			break;
-		case 2:
+		case (int)GameStatisticsModel.GameDifficulty.difficult:
 			bonus = 100;
 			break;
 		default:
