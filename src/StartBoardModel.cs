@@ -1,4 +1,4 @@
-using UIPackage;
+using UnityEngine.UI;
 using UnityEngine;
 
 public class StartBoardModel {
