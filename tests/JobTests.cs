@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One short test a job of shared/JOBS.md, played through the host's commands.
+// One short test for each thing the game sets out to do, played through the host's commands.
 public class JobTests
 {
     [Fact]

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules that the jobs rest on, related cases together.
+// The rules that the game rests on, related cases together.
 public class RuleTests
 {
     [Fact]
